@@ -623,7 +623,7 @@ namespace FDTD_INTERFACE
 	    	bool freeflag = false;
 	    	for(int i=0;i<surfList.Count; i++)
 			{
-	    		RectSurf f=surfList.SelectRecSurf(i);
+	    		RecSurf f=surfList.SelectRecSurf(i);
 				if(f.boundCon == 3)
 				{
 					freeflag = true;
