@@ -1,0 +1,20 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+
+namespace FDTD.Tests
+{
+    /// <summary>Runs a Windows Forms test body on an STA thread and rethrows what it throws.</summary>
+    public static class Sta
+    {
+        public static void Run(Action body)
+        {
+            Exception error = null;
+            var t = new Thread(() => { try { body(); } catch (Exception e) { error = e; } });
+            t.SetApartmentState(ApartmentState.STA);
+            t.Start();
+            t.Join();
+            if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
+        }
+    }
+}
