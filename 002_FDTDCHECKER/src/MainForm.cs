@@ -266,9 +266,9 @@ namespace FDTD_CHECKER
                 int pos = currentFileName.LastIndexOf('.');
                 currentFileNameTrim = currentFileName.Substring(0, pos);
 
-                // The directory is cut at the last backslash of the full path. With no backslash,
+                // The directory is cut at the last directory separator of the full path. With none,
                 // pos is -1 and the whole name is kept. For example, C:\m\wave.fdc becomes "wave".
-                pos = currentFileName.LastIndexOf('\\');
+                pos = currentFileName.LastIndexOf(Path.DirectorySeparatorChar);
                 currentFileNameTrim = currentFileNameTrim.Substring(pos + 1, currentFileNameTrim.Length - pos - 1);
 
                 // The title carries the base name while the files are read.
