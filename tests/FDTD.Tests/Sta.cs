@@ -2,6 +2,9 @@ using System;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 
+// Mono's Windows Forms is not safe for forms on several threads at once: one test at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace FDTD.Tests
 {
     /// <summary>Runs a Windows Forms test body on an STA thread and rethrows what it throws.</summary>
