@@ -1,10 +1,8 @@
 namespace FDTD_INTERFACE
 {
-    using CLAPACK;
     using Microsoft.DirectX.Direct3D;
     using System;
     using System.Windows.Forms;
-    using Triangle;
 
     public partial class MainForm : Form
     {
@@ -342,6 +340,62 @@ namespace FDTD_INTERFACE
             catch (ArgumentOutOfRangeException)
             {
                 MessageBox.Show("Processing PML failed (#28)", "Process PML Error");
+            }
+        }
+
+        /// <summary>
+        /// Fills the edges and corners where the box just built on rsf meets earlier boxes. Each
+        /// face of an earlier box (up to the second level, so deletePML's three levels reach every
+        /// box) that lies in rsf's plane, faces the same way, touches rsf and carries no box yet
+        /// gets a box of rsf's layers. The new box keeps its parent's directions and adds rsf's.
+        /// </summary>
+        private void commonPMLLayer(RecSurf rsf)
+        {
+            Vector3D dir = rsf.norm.UnitPML;
+            // Only faces that existed before rsf's box are tested. The boxes added here come after
+            // them.
+            for (int i = 0; i < rsf.pmlflag; i++)
+            {
+                RecSurf face = this.surfList.SelectRecSurf(i);
+                if ((face.pmlFamily < 1) || (face.pmlFamily > 2) || (face.attBox != 0) || (Math.Abs((face.norm.UnitPML * dir) - 1.0) >= this.err) || (Math.Abs((face.gravPoint - rsf.gravPoint) * dir) >= this.err))
+                {
+                    continue;
+                }
+                bool touch = false;
+                foreach (Point3D p in new Point3D[] { face.pt0, face.pt1, face.pt2, face.pt3 })
+                {
+                    touch |= p.FindSamePoint(rsf.pt0) || p.FindSamePoint(rsf.pt1) || p.FindSamePoint(rsf.pt2) || p.FindSamePoint(rsf.pt3);
+                }
+                PMLBox parent = null;
+                for (int k = 0; k < this.pmlBoxList.Count; k++)
+                {
+                    if (this.pmlBoxList.SelectPMLBox(k).FindIndex(i))
+                    {
+                        parent = this.pmlBoxList.SelectPMLBox(k);
+                    }
+                }
+                if (!touch || (parent == null))
+                {
+                    continue;
+                }
+                string name = "PML" + this.pmlBoxList.Count.ToString();
+                // tmp1..tmp3 still hold the spacing createPML used for rsf's box.
+                face.pmlflag = this.AddPMLLayer(face, rsf.pmlLayer, this.tmp1, this.tmp2, this.tmp3, name, face.pmlFamily + 1);
+                face.pmlLayer = rsf.pmlLayer;
+                PMLBox box = new PMLBox(name, parent.matName, face.pmlflag, face.pmlflag + 5, parent.matConstIndex, parent.dirX, parent.dirY, parent.dirZ, parent.reductionX, parent.reductionY, parent.reductionZ, parent.layerX, parent.layerY, parent.layerZ, parent.taperX, parent.taperY, parent.taperZ);
+                if (Math.Abs(dir.x) > 0.5)
+                {
+                    box.dirX = (int)Math.Round(dir.x); box.reductionX = rsf.pmlReduction; box.layerX = rsf.pmlLayer; box.taperX = rsf.pmlTaper;
+                }
+                if (Math.Abs(dir.y) > 0.5)
+                {
+                    box.dirY = (int)Math.Round(dir.y); box.reductionY = rsf.pmlReduction; box.layerY = rsf.pmlLayer; box.taperY = rsf.pmlTaper;
+                }
+                if (Math.Abs(dir.z) > 0.5)
+                {
+                    box.dirZ = (int)Math.Round(dir.z); box.reductionZ = rsf.pmlReduction; box.layerZ = rsf.pmlLayer; box.taperZ = rsf.pmlTaper;
+                }
+                this.pmlBoxList.AddAbsPMLBoxList(box);
             }
         }
 

@@ -7,7 +7,6 @@ using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
 
 using System.Runtime.InteropServices;//enableを使用
-using Az3D.MMF;
 
 
 namespace FDTD_INTERFACE

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
-using FDTDCOMMON;
-using SHAREDMEM;
  
 
 namespace FDTD_INTERFACE

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
-using Microsoft.DirectX.Direct3DX;
 
 using System.IO;
 
@@ -32,21 +31,7 @@ namespace FDTD_INTERFACE
         private bool dispClearUnit;
         private bool refocus;
         private bool reselect;
-        private bool changesurfflag;
-        private int[] pastSelectedIndices;
-        private byte unitTime;
-        private double fmin;
-        private double fmax;
 
-        private RecSurfList surfList;
-        private List<int> checkedIndices;
-        private List<receivePoint3D> rptList;
-        private Point3D sourcePoint;
-        private Point3D cameraPosition;
-        private Point3D viewPosition;
-        private Size dispSize;
-        private Point dispLocation;
-        private bool dispResize;
 
         //時間波形描画
         private void draw_backline(int tdr,double[] tin, PaintEventArgs e)

@@ -60,8 +60,6 @@ namespace FDTD_INTERFACE
         private bool GAreadFlag;
         private bool GAdBFlag;
         private bool GASymFlag;
-        private byte unitFreq;
-        private double combiRatio;
         #region GA
         /// <summary>
         /// Loads a comma-separated table (frequency, absorption, second absorption, transmission),

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Microsoft.DirectX.Direct3D;
 using Microsoft.DirectX;
 
-using FDTD_DATA;
 
 namespace FDTD_INTERFACE
 {

@@ -8,7 +8,6 @@ namespace FDTD_INTERFACE
 	/// </summary>
 	public partial class MainForm : System.Windows.Forms.Form
 	{
-		private System.Windows.Forms.ListBox SurfListListBox;
 		private System.Windows.Forms.ListBox MatListListBox;
 		private System.Windows.Forms.TextBox c44TextBox;
 		private System.Windows.Forms.TextBox c11TextBox;
@@ -73,15 +72,9 @@ namespace FDTD_INTERFACE
 		private System.Windows.Forms.RadioButton b10RadioButton;
 		private System.Windows.Forms.TextBox mppSDTextBox;
 
-		bool changingSelectedItems = false;
 		int[] pastSelectedIndices;
 		
-		byte unitLength;
 
-		RecSurfList surfList = new RecSurfList();
-		StringList matList = new StringList();
-		MatConstList matConstList = new MatConstList();
-		System.Collections.Generic.List<int> colorTrans = new System.Collections.Generic.List<int>();
 
 		private void makeGroupToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{

@@ -4,44 +4,15 @@ using System.Windows.Forms;
 using System.IO;
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
-using CLAPACK_WARPPER;
 
 namespace FDTD_INTERFACE
 {
 	// Windows Form 
 
-	public class MainForm : System.Windows.Forms.Form
+	public partial class MainForm : System.Windows.Forms.Form
 	{
 		// Components
 
-		private System.Windows.Forms.ListBox SurfListListBox;
-		private System.Windows.Forms.ListBox MatListListBox;
-		private System.Windows.Forms.TextBox pmlLTextBox;
-		private System.Windows.Forms.RadioButton b1RadioButton;
-		private System.Windows.Forms.RadioButton b4RadioButton;
-		private System.Windows.Forms.RadioButton b2RadioButton;
-		private System.Windows.Forms.RadioButton b0RadioButton;
-		private System.Windows.Forms.RadioButton b7RadioButton;
-		private System.Windows.Forms.RadioButton b3RadioButton;
-		private System.Windows.Forms.TextBox sdTextBox;
-		private System.Windows.Forms.TextBox frTextBox;
-		private System.Windows.Forms.RadioButton b6RadioButton;
-		private System.Windows.Forms.RadioButton b5RadioButton;
-		private System.Windows.Forms.RadioButton b8RadioButton;
-		private System.Windows.Forms.RadioButton b9RadioButton;
-		private System.Windows.Forms.TextBox m3TextBox;
-		private System.Windows.Forms.TextBox m2TextBox;
-		private System.Windows.Forms.TextBox m1TextBox;
-		private System.Windows.Forms.TextBox ziTextBox;
-		private System.Windows.Forms.TextBox k2TextBox;
-		private System.Windows.Forms.TextBox k1TextBox;
-		private System.Windows.Forms.TextBox c2TextBox;
-		private System.Windows.Forms.TextBox c1TextBox;
-		private System.Windows.Forms.TextBox mppTTextBox;
-		private System.Windows.Forms.TextBox mppPTextBox;
-		private System.Windows.Forms.TextBox mppDTextBox;
-		private System.Windows.Forms.RadioButton b10RadioButton;
-		private System.Windows.Forms.TextBox mppSDTextBox;
 		private System.Windows.Forms.Button PMLConfigButton;
 
 		// Data
