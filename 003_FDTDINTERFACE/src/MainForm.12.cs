@@ -817,6 +817,7 @@ namespace FDTD_INTERFACE
 
                 double GAkMin = reader.ReadDouble();
                 double GAkMax = reader.ReadDouble();
+                double GAk2 = reader.ReadDouble(); // writeData writes ten doubles a surface (mck7 last)
 
                 string absListMat = reader.ReadString(); // 吸収面情報
 
@@ -827,7 +828,7 @@ namespace FDTD_INTERFACE
                 // read in.
                 RecSurf rptlist = new RecSurf(pt1, pt2, pt3, pt4, matnum2, matnum3
                                 , matnum1, matnum4, absorptionRatio
-                                , GApMin, GApMax, GAmMin, GAmMax, GAcMin, GAcMax, GAkMin, GAkMax
+                                , GApMin, GApMax, GAmMin, GAmMax, GAcMin, GAcMax, GAkMin, GAkMax, GAk2
                                 , absListMat, pmlFlag, pmlNum);
                 surfList.AddAbsRecSurfList(rptlist);
                 // Surfaces whose material name starts with "PML" are kept in the list but not
