@@ -3835,7 +3835,7 @@ namespace FDTD_INTERFACE
             this.atUnitLabel.Name = "atUnitLabel";
             this.atUnitLabel.Size = new System.Drawing.Size(60, 15);
             this.atUnitLabel.TabIndex = 9;
-            this.atUnitLabel.Text = "[N/m^2]";
+            this.atUnitLabel.Text = "[Hz]";
             this.atUnitLabel.Visible = false;
             // 
             // t0Label
