@@ -1,0 +1,153 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using FDTD_INTERFACE;
+using DesignerForm = FDTD_INTERFACE.MainForm;
+using CheckerForm = FDTD_CHECKER.MainForm;
+using Xunit;
+
+namespace FDTD.Tests
+{
+    public class DesignerCalcTests
+    {
+        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        static object Get(object f, string name) => f.GetType().GetField(name, Any).GetValue(f);
+        static void Fire(object f, string handler) => f.GetType().GetMethod(handler, Any).Invoke(f, new object[] { null, EventArgs.Empty });
+        static void Text(object f, string box, string text) => ((Control)Get(f, box)).Text = text;
+        static void Check(object f, string box) => ((dynamic)Get(f, box)).Checked = true;
+
+        static string TempDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "calc" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        // Two closed boxes side by side, x 0-2 mm and 2-4 mm (y, z 0-4 mm), two triangles a face, as an
+        // ASCII .stl: faces 0-11 are the first box, 12-23 the second.
+        static string WriteBoxes(string dir)
+        {
+            int[][] faces = { new[] { 0, 3, 2, 1 }, new[] { 4, 5, 6, 7 }, new[] { 0, 1, 5, 4 }, new[] { 2, 3, 7, 6 }, new[] { 1, 2, 6, 5 }, new[] { 0, 4, 7, 3 } };
+            var w = new StringWriter();
+            w.WriteLine("solid boxes");
+            foreach (int x0 in new[] { 0, 2 })
+            {
+                var c = Enumerable.Range(0, 8).Select(v => (x0 + 2 * ((v + 1) / 2 % 2)) + " " + 4 * (v / 2 % 2) + " " + 4 * (v / 4)).ToArray();
+                foreach (var q in faces)
+                    foreach (var t in new[] { new[] { q[0], q[1], q[2] }, new[] { q[0], q[2], q[3] } })
+                        w.WriteLine("facet normal 0 0 0\nouter loop\n" + string.Join("\n", t.Select(v => "vertex " + c[v])) + "\nendloop\nendfacet");
+            }
+            w.WriteLine("endsolid boxes");
+            string path = Path.Combine(dir, "boxes.stl");
+            File.WriteAllText(path, w.ToString());
+            return path;
+        }
+
+        // Builds the model as a user does: import the boxes, move the second box's faces into group
+        // "B", aluminium and steel presets, 1 mm grids, a Gaussian stress source and a pressure
+        // receiver; then Calc, answering the save dialog and "Export fds File?" with Yes.
+        static void Calc(DesignerForm f, string dir, bool twoD)
+        {
+            f.Show();
+            Dialogs.AnswerFile(WriteBoxes(dir));
+            Dialogs.Answer(d => d is ImportOpenDialog, d => d.AcceptButton.PerformClick());
+            Fire(f, "importMenu_Click");
+            var surfaces = (ListBox)Get(f, "SurfListListBox");
+            for (int n = 12; n < 24; n++) surfaces.SetSelected(n, true);
+            Dialogs.Answer(d => d is MakeGroupDialog, d =>
+            {
+                Dialogs.All(d).OfType<TextBox>().First().Text = "B";
+                Dialogs.All(d).OfType<RadioButton>().First(r => r.Name == "moveRadioButton").Checked = true;
+                d.AcceptButton.PerformClick();
+            });
+            Fire(f, "makeGroupToolStripMenuItem_Click");
+            var materials = (ListBox)Get(f, "MatListListBox");
+            materials.SelectedIndex = 0;
+            ((ComboBox)Get(f, "matComboBox")).SelectedItem = "Aluminium";
+            materials.SelectedIndex = 1;
+            ((ComboBox)Get(f, "matComboBox")).SelectedItem = "Steel";
+            foreach (string axis in new[] { "x", "y", "z" })
+            {
+                Check(f, axis + "GridRadioButton");
+                Text(f, "iniPointTextBox", "0");
+                Text(f, "endPointTextBox", "4");
+                Text(f, "deltaTextBox", "1");
+                Fire(f, "gridAddButton_Click");
+            }
+            Text(f, "dtTextBox", "5e-5");
+            Text(f, "tmaxTextBox", "1e-3");
+            Fire(f, "gaussianButton_Click");
+            Text(f, "sourceMulTextBox", "1");
+            Text(f, "sourceAtTextBox", "2.56e14");
+            Text(f, "sourceT0TextBox", "2.5e-4");
+            foreach (string a in new[] { "X", "Y", "Z" }) Text(f, "source" + a + "TextBox", "2");
+            foreach (string a in new[] { "X", "Y", "Z" }) Text(f, "receive" + a + "TextBox", "3");
+            Fire(f, "receiveAddButton_Click");
+            if (twoD)
+            {
+                Check(f, "calc2dCheckBox");
+                Check(f, "surfXY2dRadioButton");
+                Text(f, "Surf2dTextBox", "2");
+            }
+            Check(f, "checkRptCheckBox");
+            Check(f, "checkFileCheckBox");
+            Dialogs.AnswerFile(Path.Combine(dir, "case.fdc"));
+            Dialogs.AnswerMessage("Export fds File", DialogResult.Yes);
+            Fire(f, "calcButton_Click");
+        }
+
+        // The checker opens the pair and prints the material grid of plane xy at index 2.
+        static string[] CheckerGrid(string fdc)
+        {
+            using (var f = new CheckerForm())
+            {
+                f.readData(fdc);
+                Check(f, "miRadioButton");
+                Check(f, "xyRadioButton");
+                Text(f, "ijkTextBox", "2");
+                Fire(f, "startMenu_Click");
+                return ((Control)Get(f, "resultTextBox")).Text.Split('\n').Select(l => l.TrimEnd('\r')).ToArray();
+            }
+        }
+
+        static readonly string[] Grid = {
+            "        1   2   3   4",
+            "     ----------------",
+            "   4|   1   1   2   2",
+            "   3|   1   1   2   2",
+            "   2|   1   1   2   2",
+            "   1|   1   1   2   2",
+            "" };
+
+        [Fact]
+        public void Calc3D_CheckerShowsTheMaterials()
+        {
+            string dir = TempDir();
+            string[] grid = null;
+            Sta.Run(() =>
+            {
+                using (var f = new DesignerForm()) Calc(f, dir, false);
+                grid = CheckerGrid(Path.Combine(dir, "case.fdc"));
+            });
+            Assert.Equal(new[] { "boxes.stl", "case.fdc", "case.fds", "case_checkPML.txt", "case_checkSURF.txt", "case_rpt.csv" },
+                Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(n => n).ToArray());
+            Assert.Equal(Grid, grid);
+        }
+
+        [Fact]
+        public void Calc2D_CheckerShowsTheMaterials()
+        {
+            string dir = TempDir();
+            string[] grid = null;
+            Sta.Run(() =>
+            {
+                using (var f = new DesignerForm()) Calc(f, dir, true);
+                grid = CheckerGrid(Path.Combine(dir, "case.fdc"));
+            });
+            Assert.Equal(Grid, grid);
+        }
+    }
+}
