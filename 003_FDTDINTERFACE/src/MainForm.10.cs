@@ -35,13 +35,13 @@ namespace FDTD_INTERFACE
 								if( writer != null )
 									writer.Close();
 								currentFileName = saveFileDialog1.FileName;
-								// The title name is taken between the last backslash and the last
+								// The title name is taken between the last directory separator and the last
 								// dot, so "C:\\dir\\proj.fdi" gives "proj". A name with no dot
 								// makes LastIndexOf return -1 and Substring throw, and that
 								// exception is not an IOException so it escapes this handler.
 								int delim = currentFileName.LastIndexOf('.');
 								currentFileNameTrim = currentFileName.Substring(0,delim);
-								delim = currentFileName.LastIndexOf('\\');
+								delim = currentFileName.LastIndexOf(Path.DirectorySeparatorChar);
 								currentFileNameTrim = currentFileNameTrim.Substring(delim+1, currentFileNameTrim.Length - delim - 1);
 								this.Text = "VA-FDTD INTERFACE - "+currentFileNameTrim;
 							}	
@@ -453,7 +453,7 @@ namespace FDTD_INTERFACE
 						// that exception is not among those caught below.
 						int delim = currentFileName.LastIndexOf('.');
 						currentFileNameTrim = currentFileName.Substring(0,delim);
-						delim = currentFileName.LastIndexOf('\\');
+						delim = currentFileName.LastIndexOf(Path.DirectorySeparatorChar);
 						currentFileNameTrim = currentFileNameTrim.Substring(delim+1, currentFileNameTrim.Length - delim - 1);
 						this.Text = "VA-FDTD INTERFACE - "+currentFileNameTrim;
 						allUpdate();

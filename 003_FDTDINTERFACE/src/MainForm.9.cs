@@ -1025,10 +1025,10 @@ namespace FDTD_INTERFACE
                                     currentFileName = openFileDialog1.FileName;
                                     // The title uses the file name without folder or extension.
                                     // Example: C:\work\part.dxf → "part". The part before the last
-                                    // '.' is cut first, then the part after the last '\'.
+                                    // '.' is cut first, then the part after the last directory separator.
                                     int slashPositon = currentFileName.LastIndexOf('.');
                                     currentFileNameTrim = currentFileName.Substring(0, slashPositon);
-                                    slashPositon = currentFileName.LastIndexOf('\\');
+                                    slashPositon = currentFileName.LastIndexOf(Path.DirectorySeparatorChar);
                                     currentFileNameTrim = currentFileNameTrim.Substring(slashPositon + 1, currentFileNameTrim.Length - slashPositon - 1);
                                     this.Text = "VA-FDTD INTERFACE - " + currentFileNameTrim;
                                     // Lists and view are refreshed before the camera is
@@ -1287,7 +1287,7 @@ namespace FDTD_INTERFACE
                                     currentFileName = openFileDialog1.FileName;
                                     int slashPositon = currentFileName.LastIndexOf('.');
                                     currentFileNameTrim = currentFileName.Substring(0, slashPositon);
-                                    slashPositon = currentFileName.LastIndexOf('\\');
+                                    slashPositon = currentFileName.LastIndexOf(Path.DirectorySeparatorChar);
                                     currentFileNameTrim = currentFileNameTrim.Substring(slashPositon + 1, currentFileNameTrim.Length - slashPositon - 1);
                                     this.Text = "VA-FDTD INTERFACE - " + currentFileNameTrim;
                                     allUpdate();
@@ -1529,7 +1529,7 @@ namespace FDTD_INTERFACE
                                     currentFileName = openFileDialog1.FileName;
                                     int slashPositon = currentFileName.LastIndexOf('.');
                                     currentFileNameTrim = currentFileName.Substring(0, slashPositon);
-                                    slashPositon = currentFileName.LastIndexOf('\\');
+                                    slashPositon = currentFileName.LastIndexOf(Path.DirectorySeparatorChar);
                                     currentFileNameTrim = currentFileNameTrim.Substring(slashPositon + 1, currentFileNameTrim.Length - slashPositon - 1);
                                     this.Text = "VA-FDTD INTERFACE - " + currentFileNameTrim;
                                     allUpdate();

@@ -1,0 +1,96 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using FDTD_INTERFACE;
+using Xunit;
+
+namespace FDTD.Tests
+{
+    public class DesignerFileTests
+    {
+        const BindingFlags NI = BindingFlags.NonPublic | BindingFlags.Instance;
+        static object Field(MainForm f, string name) => typeof(MainForm).GetField(name, NI).GetValue(f);
+        static T Ctl<T>(MainForm f, string name) => (T)Field(f, name);
+        static void Fire(MainForm f, string handler) => typeof(MainForm).GetMethod(handler, NI).Invoke(f, new object[] { null, EventArgs.Empty });
+
+        // A box 2.04 x 3 x 4 (file units), six faces of 12 numbers each; the first three on layer A_Steel, the rest on A_Air.
+        static readonly string[] Faces = { "0 0 0 0 0 4 0 3 4 0 3 0", "X 0 0 X 3 0 X 3 4 X 0 4", "0 0 0 X 0 0 X 0 4 0 0 4",
+                                           "0 3 0 0 3 4 X 3 4 X 3 0", "0 0 0 0 3 0 X 3 0 X 0 0", "0 0 4 X 0 4 X 3 4 0 3 4" };
+        static string[] Corners(int i) => Faces[i].Replace("X", "2.04").Split(' ');
+        static string Layer(int i) => i < 3 ? "A_Steel" : "A_Air";
+
+        static string WriteBox(string ext)
+        {
+            var s = new StringBuilder();
+            void L(params string[] lines) { foreach (var l in lines) s.Append(l).Append('\n'); }
+            if (ext == ".fdo") { L("6"); for (int i = 0; i < 6; i++) { L(Layer(i)); L(Corners(i)); } }
+            if (ext == ".dxf")
+            {
+                for (int i = 0; i < 6; i++)
+                {
+                    L("0", "3DFACE", "8", Layer(i));
+                    for (int k = 0; k < 12; k++) L((10 * (k % 3 + 1) + k / 3).ToString(), Corners(i)[k]);
+                }
+                L("0", "EOF");
+            }
+            if (ext == ".stl")
+            {
+                L("solid box");
+                foreach (var c in Enumerable.Range(0, 6).Select(Corners))
+                    foreach (var t in new[] { new[] { 0, 1, 2 }, new[] { 0, 2, 3 } })
+                    { L("facet normal 0 0 0", "outer loop"); foreach (int p in t) L("vertex " + string.Join(" ", c.Skip(3 * p).Take(3))); L("endloop", "endfacet"); }
+                L("endsolid box");
+            }
+            string dir = Path.Combine(Path.GetTempPath(), "fdtd-files-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string path = Path.Combine(dir, "box" + ext);
+            File.WriteAllText(path, s.ToString());
+            return path;
+        }
+
+        // Import through the menu: the file dialog gets the path, the import dialog the digit and underscore options.
+        static void Import(MainForm f, string path, string digit, bool underbar)
+        {
+            Dialogs.AnswerFile(path);
+            Dialogs.Answer(d => d is ImportOpenDialog, d =>
+            {
+                Dialogs.All(d).OfType<TextBox>().First().Text = digit;
+                Dialogs.All(d).OfType<CheckBox>().First().Checked = underbar;
+                d.AcceptButton.PerformClick();
+            });
+            Fire(f, "importMenu_Click");
+        }
+
+        // The box becomes surfaces in metres whatever the length unit; the digit option rounds, the underscore option cuts DXF layer names.
+        [Theory]
+        [InlineData(".stl", "lengthMmRadioButton", "0", false, 1e-3, 2.04, "STL", 12)]
+        [InlineData(".dxf", "lengthMicromRadioButton", "0", true, 1e-6, 2.04, "Steel", 6)]
+        [InlineData(".fdo", "lengthMRadioButton", "2", false, 1, 2.0, "A_Steel", 6)]
+        public void Import_Box_GivesSurfacesInMetres(string ext, string unit, string digit, bool underbar, double scale, double x, string name, int count)
+        {
+            string path = WriteBox(ext);
+            Sta.Run(() =>
+            {
+                using (var f = new MainForm())
+                {
+                    f.Show();
+                    Ctl<RadioButton>(f, unit).Checked = true;
+                    Import(f, path, digit, underbar);
+                    var surfs = Ctl<RecSurfList>(f, "surfList").recSurfList;
+                    Assert.Equal(count, surfs.Count);
+                    Assert.Equal(count, Ctl<ListBox>(f, "SurfListListBox").Items.Count);
+                    Assert.Equal(x * scale, surfs.Max(s => s.maxX), 12);
+                    Assert.Equal(3 * scale, surfs.Max(s => s.maxY), 12);
+                    Assert.Equal(4 * scale, surfs.Max(s => s.maxZ), 12);
+                    Assert.Equal(0, surfs.Min(s => s.minX));
+                    Assert.Equal(name, surfs[0].matName);
+                    Assert.Equal("0 : " + name, Ctl<ListBox>(f, "MatListListBox").Items[0]);
+                    Assert.Equal("VA-FDTD INTERFACE - box", f.Text);
+                }
+            });
+        }
+    }
+}
