@@ -54,6 +54,7 @@ namespace FDTD.Tests
         // Import through the menu: the file dialog gets the path, the import dialog the digit and underscore options.
         static void Import(MainForm f, string path, string digit, bool underbar)
         {
+            Dialogs.AnswerMessage("File Read Error", DialogResult.OK); // a failed read fails the asserts, not hangs
             Dialogs.AnswerFile(path);
             Dialogs.Answer(d => d is ImportOpenDialog, d =>
             {
@@ -91,6 +92,69 @@ namespace FDTD.Tests
                     Assert.Equal("VA-FDTD INTERFACE - box", f.Text);
                 }
             });
+            Directory.Delete(Path.GetDirectoryName(path), true);
+        }
+
+        // What the lists and title show and the model values behind the boxes, for comparing two forms.
+        static string Shown(MainForm f) => string.Join("\n", new[] { "SurfListListBox", "MatListListBox" }.SelectMany(n => Ctl<ListBox>(f, n).Items.Cast<object>())
+            .Concat(Ctl<ComboBox>(f, "receiveComboBox").Items.Cast<object>())
+            .Concat(new[] { "xGridComboBox", "yGridComboBox", "zGridComboBox" }.Select(n => (object)Ctl<ComboBox>(f, n).Items.Count))
+            .Concat(Ctl<RecSurfList>(f, "surfList").recSurfList.Select(s => s.matName + s.boundCon + " " + s.mck1))
+            .Concat(Enumerable.Range(0, Ctl<MatConstList>(f, "matConstList").Count).Select(Ctl<MatConstList>(f, "matConstList").SelectMatConst).Select(m => m.type + m.row + " " + m.c11 + " " + m.c44))
+            .Concat(new[] { "sourceSel", "signalType", "at", "tdr" }.Select(n => Field(f, n).ToString()))
+            .Concat(new[] { "sourceXTextBox", "sourceYTextBox", "sourceZTextBox", "dtTextBox" }.Select(n => double.Parse(Ctl<TextBox>(f, n).Text).ToString()))
+            .Concat(new object[] { f.Text, Ctl<RadioButton>(f, "zpRadioButton").Checked }));
+
+        // A model built in the form (import, grids, a material preset, a boundary condition, a receiver, the source)
+        // is saved as .fdi and opens in a new form with the same lists and values; saving it again writes the same bytes.
+        [Fact]
+        public void SaveAs_ThenOpen_GivesTheSameModel()
+        {
+            string box = WriteBox(".fdo"), fdi = Path.ChangeExtension(box, ".fdi");
+            Sta.Run(() =>
+            {
+                string shown;
+                using (var f = new MainForm())
+                {
+                    f.Show();
+                    Import(f, box, "0", false);
+                    foreach (var (axis, end) in new[] { ("x", "2.04"), ("y", "3"), ("z", "4") })
+                    {
+                        Ctl<RadioButton>(f, axis + "GridRadioButton").Checked = true;
+                        Ctl<TextBox>(f, "iniPointTextBox").Text = "0";
+                        Ctl<TextBox>(f, "endPointTextBox").Text = end;
+                        Ctl<TextBox>(f, "deltaTextBox").Text = "0.5";
+                        Fire(f, "gridAddButton_Click");
+                    }
+                    Ctl<ListBox>(f, "MatListListBox").SelectedIndex = 0;
+                    Ctl<ComboBox>(f, "matComboBox").SelectedIndex = 0;
+                    var surfaces = Ctl<ListBox>(f, "SurfListListBox");
+                    surfaces.ClearSelected(); surfaces.SelectedIndex = 4;
+                    Ctl<RadioButton>(f, "b7RadioButton").Checked = true;
+                    Ctl<TextBox>(f, "ziTextBox").Text = "0.4";
+                    foreach (var (n, v) in new[] { ("receiveXTextBox", "1"), ("receiveYTextBox", "2"), ("receiveZTextBox", "3"), ("sourceXTextBox", "1.5"), ("sourceYTextBox", "1"), ("sourceZTextBox", "4"), ("dtTextBox", "1e-3"), ("tmaxTextBox", "0.1") })
+                        Ctl<TextBox>(f, n).Text = v;
+                    Fire(f, "receiveAddButton_Click");
+                    Ctl<RadioButton>(f, "zpRadioButton").Checked = true;
+                    Fire(f, "sineButton_Click");
+                    Ctl<TextBox>(f, "sourceAtTextBox").Text = "2000";
+                    Dialogs.AnswerFile(fdi);
+                    Fire(f, "saveMenu_Click");
+                    shown = Shown(f);
+                }
+                byte[] saved = File.ReadAllBytes(fdi);
+                using (var g = new MainForm())
+                {
+                    g.Show();
+                    Dialogs.AnswerMessage("File Read Error", DialogResult.OK);
+                    Dialogs.AnswerFile(fdi);
+                    Fire(g, "openMenu_Click");
+                    Assert.Equal(shown, Shown(g));
+                    Fire(g, "saveCurrentMenu_Click");
+                }
+                Assert.Equal(saved, File.ReadAllBytes(fdi));
+            });
+            Directory.Delete(Path.GetDirectoryName(fdi), true);
         }
     }
 }
