@@ -12,6 +12,7 @@ namespace FDTD.Tests
         // viewer MONO_HELP_VIEWER names (here a script that records what it is given).
         [Theory]
         [InlineData(typeof(FDTD_CHECKER.MainForm), "002_FDTDCHECKER", "VA-FDTD_CHECKER_HELP_")]
+        [InlineData(typeof(FDTD_INTERFACE.MainForm), "003_FDTDINTERFACE", "VA-FDTD_INTERFACE_HELP_")]
         public void HelpMenus_OpenTheCompiledHelpFiles(Type form, string part, string stem)
         {
             // the program's own build folder, as the README's start command runs it
