@@ -923,12 +923,12 @@ namespace FDTD_SOLVER
 									}
 								}
 
-								// dirPart keeps the trailing backslash, and stem is the chosen
+								// dirPart keeps the trailing separator, and stem is the chosen
 								// file name without its extension. For "case.dat" at snapshot 3,
 								// the u file is "pv_case_u_00000003.vtk" in the same folder.
 								sepIndex=saveFileDialog1.FileName.LastIndexOf('.');
 								stem=saveFileDialog1.FileName.Substring(0,sepIndex);
-								sepIndex=stem.LastIndexOf('\\');
+								sepIndex=stem.LastIndexOf(Path.DirectorySeparatorChar);
 								dirPart=stem.Substring(0,sepIndex+1);
 								stem=stem.Substring(sepIndex+1,stem.Length-sepIndex-1);
 								basePath="";
@@ -964,7 +964,7 @@ namespace FDTD_SOLVER
 								try{
 									StreamWriter vtkText = new StreamWriter(uHeadFile);
 									try{															// file name
-										int length=basePath.LastIndexOf('\\');
+										int length=basePath.LastIndexOf(Path.DirectorySeparatorChar);
 										string name=basePath.Substring(length+1,basePath.Length-length-1);
 
 										vtkText.WriteLine("# vtk DataFile Version 2.0");
@@ -1056,7 +1056,7 @@ namespace FDTD_SOLVER
 								// making _p.vtk file
 								sepIndex=saveFileDialog1.FileName.LastIndexOf('.');
 								stem=saveFileDialog1.FileName.Substring(0,sepIndex);
-								sepIndex=stem.LastIndexOf('\\');
+								sepIndex=stem.LastIndexOf(Path.DirectorySeparatorChar);
 								dirPart=stem.Substring(0,sepIndex+1);
 								stem=stem.Substring(sepIndex+1,stem.Length-sepIndex-1);
 								basePath="";
@@ -1089,7 +1089,7 @@ namespace FDTD_SOLVER
 								try{																	// file name
 									StreamWriter vtkText = new StreamWriter(pHeadFile);
 									try{
-										int length=basePath.LastIndexOf('\\');
+										int length=basePath.LastIndexOf(Path.DirectorySeparatorChar);
 										string name=basePath.Substring(length+1,basePath.Length-length-1);
 
 										vtkText.WriteLine("# vtk DataFile Version 2.0");

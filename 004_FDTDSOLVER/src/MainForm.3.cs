@@ -1380,9 +1380,9 @@ namespace FDTD_SOLVER
                                     int num163 = saveFileDialog1.FileName.LastIndexOf('.');
                                     string text2 = saveFileDialog1.FileName.Substring(0, num163);
                                     // Splits the base into a directory, with its trailing
-                                    // backslash, and a file name. With no backslash the directory
+                                    // separator, and a file name. With no separator the directory
                                     // part is empty and the files go to the working directory.
-                                    num163 = text2.LastIndexOf('\\');
+                                    num163 = text2.LastIndexOf(Path.DirectorySeparatorChar);
                                     string text3 = text2.Substring(0, num163 + 1);
                                     text2 = text2.Substring(num163 + 1, text2.Length - num163 - 1);
                                     // This is a frame number, not a step: step 300 with

@@ -104,11 +104,11 @@ namespace FDTD_SOLVER
         {
             this.currentFileName = currentFileName;
             // The path must contain a dot, or Substring throws. For "C:\sim\model.fdx" the trimmed
-            // name becomes "model". With no backslash, ii is -1 and the whole name before the dot
+            // name becomes "model". With no separator, ii is -1 and the whole name before the dot
             // is kept.
             int ii = currentFileName.LastIndexOf('.');
             currentFileNameTrim = currentFileName.Substring(0, ii);
-            ii = currentFileName.LastIndexOf('\\');
+            ii = currentFileName.LastIndexOf(Path.DirectorySeparatorChar);
             currentFileNameTrim = currentFileNameTrim.Substring(ii + 1, currentFileNameTrim.Length - ii - 1);
 
             this.Text = "VA-FDTD SOLVER - " + currentFileNameTrim;
