@@ -25,25 +25,13 @@ namespace FDTD.Tests
                 {
                     form.Show();
                     form.readData(fdc);
-                    var timer = new Timer { Interval = 50 };
-                    timer.Tick += (s, e) =>
-                    {
-                        Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.AcceptButton != null);
-                        if (dialog == null) return;
-                        timer.Dispose();
-                        All(dialog).OfType<ComboBox>().First(c => c.Text == "case").Text = Path.Combine(dir, "out.dat");
-                        dialog.AcceptButton.PerformClick();
-                    };
-                    timer.Start();
+                    Dialogs.AnswerFile(Path.Combine(dir, "out.dat"));
                     typeof(FDTD_SOLVER.MainForm).GetMethod("playToolButton_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
-                    Assert.Contains(All(form).OfType<Label>(), l => l.Text == "Completed");
+                    Assert.Contains(Dialogs.All(form).OfType<Label>(), l => l.Text == "Completed");
                 }
             });
             return dir;
         }
-
-        static System.Collections.Generic.IEnumerable<Control> All(Control c) =>
-            c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
 
         static double[] Receiver(string dir, int n)
         {
