@@ -484,9 +484,9 @@ namespace FDTD_INTERFACE
                         }
                         changesurfflag = true;
 
-                        // This loop is the viewer's render loop. It runs until the form is closed,
+                        // This loop is the viewer's render loop. It runs until the viewer or this form is closed,
                         // and Application.DoEvents keeps both forms responsive.
-                        while (f.Created)
+                        while (f.Created && this.Created)
                         {
                             if (dispSize != f.ClientSize)
                             {

@@ -436,6 +436,9 @@ namespace FDTD_INTERFACE
             ap_mckTrn = 0.0;
             for (f = 0; f < nfCount; f++)
             {
+                if (wallbackedRadioButton.Checked == true)
+                    ZaldenorMCK(mckFreq[f], m1v * DTm + mMin, m2v * DTm + mMin, c1a * DTc + cMin, c2a * DTc + cMin, k1a * DTk + kMin, k2a * DTk + kMin, out ap_mckAbs);
+                else
                 DortevelMCK(mckFreq[f],
                                                        m1v * DTm + mMin, m2v * DTm + mMin,
                                                        m3v * DTm + mMin, c1a * DTc + cMin,
