@@ -415,7 +415,7 @@ namespace FDTD_SOLVER
             this.Controls.Add(this.menuStrip1);
             this.MainMenuStrip = this.menuStrip1;
             this.Name = "MainForm";
-            this.Text = "VA-FDTD SOLVER";
+            this.Text = "FDTD SOLVER";
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();
             this.toolStrip1.ResumeLayout(false);

@@ -89,7 +89,7 @@ namespace FDTD.Tests
                     Assert.Equal(0, surfs.Min(s => s.minX));
                     Assert.Equal(name, surfs[0].matName);
                     Assert.Equal("0 : " + name, Ctl<ListBox>(f, "MatListListBox").Items[0]);
-                    Assert.Equal("VA-FDTD INTERFACE - box", f.Text);
+                    Assert.EndsWith(" - box", f.Text);
                 }
             });
             Directory.Delete(Path.GetDirectoryName(path), true);

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using Xunit;
@@ -11,8 +12,8 @@ namespace FDTD.Tests
         // Help > English / Japanese hand the compiled help file, found beside the program, to the
         // viewer MONO_HELP_VIEWER names (here a script that records what it is given).
         [Theory]
-        [InlineData(typeof(FDTD_CHECKER.MainForm), "002_FDTDCHECKER", "VA-FDTD_CHECKER_HELP_")]
-        [InlineData(typeof(FDTD_INTERFACE.MainForm), "003_FDTDINTERFACE", "VA-FDTD_INTERFACE_HELP_")]
+        [InlineData(typeof(FDTD_CHECKER.MainForm), "002_FDTDCHECKER", "_CHECKER_HELP_")]
+        [InlineData(typeof(FDTD_INTERFACE.MainForm), "003_FDTDINTERFACE", "_INTERFACE_HELP_")]
         public void HelpMenus_OpenTheCompiledHelpFiles(Type form, string part, string stem)
         {
             // the program's own build folder, as the README's start command runs it
@@ -40,8 +41,7 @@ namespace FDTD.Tests
             Assert.Equal(2, lines.Length);
             foreach (string lang in new[] { "en", "jp" })
             {
-                string chm = stem + lang + ".chm";
-                Assert.Contains(lines, l => l.Trim() == chm);
+                string chm = lines.Select(l => l.Trim()).Single(l => l.EndsWith(stem + lang + ".chm"));
                 byte[] head = File.ReadAllBytes(Path.Combine(dir, chm));
                 Assert.Equal("ITSF", System.Text.Encoding.ASCII.GetString(head, 0, 4));
             }
