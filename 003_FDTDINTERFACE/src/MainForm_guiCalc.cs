@@ -95,8 +95,9 @@ namespace FDTD_INTERFACE{
 								for (int n = 0; n < this.rptList.Count; n++)
 								{
 									// Each row holds: number, entered x,y,z, the grid indices
-									// found for them, then the grid coordinates at those indices.
-									sw.WriteLine(n + "," + rptList[n].pt.x + "," + rptList[n].pt.y + "," + rptList[n].pt.z + "," + this.xGridList.searchIndex(rptList[n].pt.x) + "," + this.yGridList.searchIndex(rptList[n].pt.y) + "," + this.zGridList.searchIndex(rptList[n].pt.z) + "," + this.xGridList.searchPoint(this.xGridList.searchIndex(rptList[n].pt.x)) + "," + this.yGridList.searchPoint(this.yGridList.searchIndex(rptList[n].pt.y)) + "," + this.zGridList.searchPoint(this.zGridList.searchIndex(rptList[n].pt.z)));
+									// found for them, then the grid coordinates at those indices (index i is
+									// grid point i - 1, as in shapeOutput).
+									sw.WriteLine(n + "," + rptList[n].pt.x + "," + rptList[n].pt.y + "," + rptList[n].pt.z + "," + this.xGridList.searchIndex(rptList[n].pt.x) + "," + this.yGridList.searchIndex(rptList[n].pt.y) + "," + this.zGridList.searchIndex(rptList[n].pt.z) + "," + this.xGridList.searchPoint(this.xGridList.searchIndex(rptList[n].pt.x) - 1) + "," + this.yGridList.searchPoint(this.yGridList.searchIndex(rptList[n].pt.y) - 1) + "," + this.zGridList.searchPoint(this.zGridList.searchIndex(rptList[n].pt.z) - 1));
 
 								}
 							}

@@ -48,7 +48,7 @@ namespace FDTD.Tests
 
         // Builds the model as a user does: import the boxes, move the second box's faces into group
         // "B", aluminium and steel presets, 1 mm grids, a Gaussian stress source and a pressure
-        // receiver; then Calc, answering the save dialog and "Export fds File?" with Yes.
+        // receiver, an output plane; then Calc, answering the save dialog and "Export fds File?" with Yes.
         static void Calc(DesignerForm f, string dir, bool twoD)
         {
             f.Show();
@@ -86,6 +86,9 @@ namespace FDTD.Tests
             foreach (string a in new[] { "X", "Y", "Z" }) Text(f, "source" + a + "TextBox", "2");
             foreach (string a in new[] { "X", "Y", "Z" }) Text(f, "receive" + a + "TextBox", "3");
             Fire(f, "receiveAddButton_Click");
+            Check(f, "surfXYRadioButton");
+            Text(f, "SurfTextBox", "2");
+            Fire(f, "surfAddButton_Click");
             if (twoD)
             {
                 Check(f, "calc2dCheckBox");
@@ -113,6 +116,21 @@ namespace FDTD.Tests
             }
         }
 
+        // The solver opens the .fdc and plays it (output named out.dat); returns receiver 0's record.
+        static double[] SolverReceiver(string fdc)
+        {
+            using (var f = new FDTD_SOLVER.MainForm())
+            {
+                f.Show();
+                f.readData(fdc);
+                Dialogs.AnswerFile(Path.Combine(Path.GetDirectoryName(fdc), "out.dat"));
+                Fire(f, "playToolButton_Click");
+                Assert.Contains(Dialogs.All(f).OfType<Label>(), l => l.Text == "Completed");
+            }
+            byte[] b = File.ReadAllBytes(Path.Combine(Path.GetDirectoryName(fdc), "out_rpt0"));
+            return Enumerable.Range(0, b.Length / 8).Select(i => BitConverter.ToDouble(b, 8 * i)).ToArray();
+        }
+
         static readonly string[] Grid = {
             "        1   2   3   4",
             "     ----------------",
@@ -122,32 +140,49 @@ namespace FDTD.Tests
             "   1|   1   1   2   2",
             "" };
 
-        [Fact]
-        public void Calc3D_CheckerShowsTheMaterials()
+        // The chain: the designer's Calc -> the checker's material grid -> the solver's receiver.
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void Calc_CheckerShowsTheMaterials_SolverRecordsThePulse(bool twoD)
         {
             string dir = TempDir();
             string[] grid = null;
+            double[] rpt = null;
             Sta.Run(() =>
             {
-                using (var f = new DesignerForm()) Calc(f, dir, false);
+                using (var f = new DesignerForm()) Calc(f, dir, twoD);
                 grid = CheckerGrid(Path.Combine(dir, "case.fdc"));
+                rpt = SolverReceiver(Path.Combine(dir, "case.fdc"));
             });
-            Assert.Equal(new[] { "boxes.stl", "case.fdc", "case.fds", "case_checkPML.txt", "case_checkSURF.txt", "case_rpt.csv" },
-                Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(n => n).ToArray());
+            Assert.Equal(new[] { "case.fdc", "case.fds", "case_checkPML.txt", "case_checkSURF.txt", "case_rpt.csv" },
+                Directory.GetFiles(dir, "case*").Select(Path.GetFileName).OrderBy(n => n).ToArray());
+            Assert.Equal("0,0.003,0.003,0.003,3,3,3,0.0025,0.0025,0.0025", File.ReadAllText(Path.Combine(dir, "case_rpt.csv")).Trim('\uFEFF', '\r', '\n'));
             Assert.Equal(Grid, grid);
+            Assert.Equal(20, rpt.Length);
+            Assert.Equal(0, rpt[0]);
+            Assert.All(rpt.Skip(5), v => Assert.NotEqual(0, v));
         }
 
+        // Abort (the Calc handler again) while the .fds is being written stops the write.
         [Fact]
-        public void Calc2D_CheckerShowsTheMaterials()
+        public void SecondClickWhileWriting_AbortsTheFdsWrite()
         {
             string dir = TempDir();
-            string[] grid = null;
+            string status = null;
             Sta.Run(() =>
             {
-                using (var f = new DesignerForm()) Calc(f, dir, true);
-                grid = CheckerGrid(Path.Combine(dir, "case.fdc"));
+                using (var f = new DesignerForm())
+                {
+                    var label = (ToolStripItem)Get(f, "statusLabel");
+                    var abort = (ToolStripItem)Get(f, "calcExitToolButton");
+                    label.TextChanged += (s, e) => { if (label.Text == "Writing fds file") f.BeginInvoke((Action)abort.PerformClick); };
+                    Calc(f, dir, false);
+                    status = label.Text;
+                }
             });
-            Assert.Equal(Grid, grid);
+            Assert.Equal("Writing fds file aborted", status);
+            Assert.InRange(new FileInfo(Path.Combine(dir, "case.fds")).Length, 1, 125 * 28 - 1);
         }
     }
 }
