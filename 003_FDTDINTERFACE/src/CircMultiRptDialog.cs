@@ -11,7 +11,7 @@ namespace FDTD_INTERFACE
     /// value the caller tests: -1 for the quantity, plane and counts, 99999 for coordinates, 0 for
     /// radius and intervals. Not-set values are shown as empty boxes.
     /// </summary>
-    public class CircMultiRptDialog : Form
+    public class CircMultiRptDialog : MultiRptDialog
     {
         public int readsInt;
         public int readsurfInt;
@@ -20,9 +20,6 @@ namespace FDTD_INTERFACE
         public double centerZ;
         public double radius;
         public int pointA;
-
-        // metres to the shown unit
-        private double scale;
 
         private Label quantityLabel;
         private ComboBox quantityComboBox;
@@ -45,8 +42,7 @@ namespace FDTD_INTERFACE
         public CircMultiRptDialog(int unitLength, int sInt, int surfInt, double centerX, double centerY, double centerZ, double radius, int pointA)
         {
             InitializeComponent();
-            scale = unitLength == 0 ? 1.0e+06 : unitLength == 1 ? 1.0e+03 : 1.0;
-            string unit = unitLength == 0 ? "um" : unitLength == 1 ? "mm" : "m";
+            string unit = SetUnit(unitLength);
             centerLabel.Text = "Center [" + unit + "]";
             radiusLabel.Text = "Radius [" + unit + "]";
             quantityComboBox.SelectedIndex = sInt;
@@ -56,28 +52,6 @@ namespace FDTD_INTERFACE
             centerZTextBox.Text = ShowLength(centerZ, 99999.0);
             radiusTextBox.Text = ShowLength(radius, 0.0);
             pointATextBox.Text = ShowCount(pointA);
-        }
-
-        private string ShowLength(double value, double notSet)
-        {
-            return value == notSet ? "" : (value * scale).ToString();
-        }
-
-        private double ReadLength(string text, double notSet)
-        {
-            double value;
-            return double.TryParse(text, out value) ? value / scale : notSet;
-        }
-
-        private static string ShowCount(int value)
-        {
-            return value == -1 ? "" : value.ToString();
-        }
-
-        private static int ReadCount(string text)
-        {
-            int value;
-            return int.TryParse(text, out value) ? value : -1;
         }
 
         private void okButton_Click(object sender, EventArgs e)

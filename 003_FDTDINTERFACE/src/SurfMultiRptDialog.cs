@@ -11,7 +11,7 @@ namespace FDTD_INTERFACE
     /// value the caller tests: -1 for the quantity, plane and counts, 99999 for coordinates, 0 for
     /// radius and intervals. Not-set values are shown as empty boxes.
     /// </summary>
-    public class SurfMultiRptDialog : Form
+    public class SurfMultiRptDialog : MultiRptDialog
     {
         public int readsInt;
         public int readsurfInt;
@@ -24,9 +24,6 @@ namespace FDTD_INTERFACE
         public int pointX;
         public int pointY;
         public int pointZ;
-
-        // metres to the shown unit
-        private double scale;
 
         private Label quantityLabel;
         private ComboBox quantityComboBox;
@@ -53,8 +50,7 @@ namespace FDTD_INTERFACE
         public SurfMultiRptDialog(int unitLength, int sInt, int surfInt, double startX, double startY, double startZ, double intervalX, double intervalY, double intervalZ, int pointX, int pointY, int pointZ)
         {
             InitializeComponent();
-            scale = unitLength == 0 ? 1.0e+06 : unitLength == 1 ? 1.0e+03 : 1.0;
-            string unit = unitLength == 0 ? "um" : unitLength == 1 ? "mm" : "m";
+            string unit = SetUnit(unitLength);
             startLabel.Text = "Start [" + unit + "]";
             intervalLabel.Text = "Interval [" + unit + "]";
             quantityComboBox.SelectedIndex = sInt;
@@ -68,28 +64,6 @@ namespace FDTD_INTERFACE
             pointXTextBox.Text = ShowCount(pointX);
             pointYTextBox.Text = ShowCount(pointY);
             pointZTextBox.Text = ShowCount(pointZ);
-        }
-
-        private string ShowLength(double value, double notSet)
-        {
-            return value == notSet ? "" : (value * scale).ToString();
-        }
-
-        private double ReadLength(string text, double notSet)
-        {
-            double value;
-            return double.TryParse(text, out value) ? value / scale : notSet;
-        }
-
-        private static string ShowCount(int value)
-        {
-            return value == -1 ? "" : value.ToString();
-        }
-
-        private static int ReadCount(string text)
-        {
-            int value;
-            return int.TryParse(text, out value) ? value : -1;
         }
 
         private void okButton_Click(object sender, EventArgs e)
