@@ -1,18 +1,14 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using FDTD_CHECKER;
 using Xunit;
 
 namespace FDTD.Tests
 {
-    public class CheckerTests
+    public class CheckerTests : FormTest
     {
-        static T Field<T>(MainForm f, string name) =>
-            (T)typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-
         // Opens the pair, picks the item and plane, types the index and fires Process > Check;
         // returns the lines printed in resultTextBox.
         static string[] Check(string fdc, string item, string plane, string index)
@@ -21,27 +17,19 @@ namespace FDTD.Tests
             {
                 f.readData(fdc);
                 Assert.EndsWith(" - " + Path.GetFileNameWithoutExtension(fdc), f.Text);
-                Field<RadioButton>(f, item).Checked = true;
-                if (plane != null) Field<RadioButton>(f, plane).Checked = true;
-                Field<TextBox>(f, "ijkTextBox").Text = index;
-                typeof(MainForm).GetMethod("startMenu_Click", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(f, new object[] { null, EventArgs.Empty });
-                return Field<RichTextBox>(f, "resultTextBox").Text.Split('\n').Select(l => l.TrimEnd('\r')).ToArray();
+                Get<RadioButton>(f, item).Checked = true;
+                if (plane != null) Get<RadioButton>(f, plane).Checked = true;
+                Get<TextBox>(f, "ijkTextBox").Text = index;
+                Fire(f, "startMenu_Click");
+                return Get<RichTextBox>(f, "resultTextBox").Text.Split('\n').Select(l => l.TrimEnd('\r')).ToArray();
             }
-        }
-
-        static string TempDir()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "chk" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
         }
 
         [Fact]
         public void Check2D_PrintsMaterialGrid_XyWithJUpward()
         {
             // material 2 at node (i 1, j 3), 0 elsewhere; 2D always shows xy, whatever is typed
-            string fdc = FdcFiles.Write2D(TempDir(), "m2", (i, j) => (short)(i == 1 && j == 3 ? 2 : 0));
+            string fdc = FdcFiles.Write2D(TempDir("chk"), "m2", (i, j) => (short)(i == 1 && j == 3 ? 2 : 0));
             string[] lines = null;
             Sta.Run(() => lines = Check(fdc, "miRadioButton", null, "7"));
             Assert.Equal(new[] {
@@ -58,7 +46,7 @@ namespace FDTD.Tests
         public void Check3D_PrintsMaterialGrid_XzPlane()
         {
             // material 1 at node (i 2, j 1, k 3): plane xz at j = 1, columns i, rows k from the top
-            string fdc = FdcFiles.Write3D(TempDir(), "m3", (i, j, k) => (short)(i == 2 && j == 1 && k == 3 ? 1 : 0));
+            string fdc = FdcFiles.Write3D(TempDir("chk"), "m3", (i, j, k) => (short)(i == 2 && j == 1 && k == 3 ? 1 : 0));
             string[] lines = null;
             Sta.Run(() => lines = Check(fdc, "miRadioButton", "xzRadioButton", "1"));
             Assert.Equal(new[] {
@@ -74,7 +62,7 @@ namespace FDTD.Tests
         [Fact]
         public void Check3D_IndexOutsideModel_PrintsNothing()
         {
-            string fdc = FdcFiles.Write3D(TempDir(), "m3", (i, j, k) => 1);
+            string fdc = FdcFiles.Write3D(TempDir("chk"), "m3", (i, j, k) => 1);
             string[] lines = null;
             Sta.Run(() => lines = Check(fdc, "miRadioButton", "yzRadioButton", "5"));
             Assert.Equal(new[] { "" }, lines);

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using FDTD_INTERFACE;
 using DesignerForm = FDTD_INTERFACE.MainForm;
@@ -10,21 +9,9 @@ using Xunit;
 
 namespace FDTD.Tests
 {
-    public class DesignerCalcTests
+    public class DesignerCalcTests : FormTest
     {
-        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Instance;
-
-        static object Get(object f, string name) => f.GetType().GetField(name, Any).GetValue(f);
-        static void Fire(object f, string handler) => f.GetType().GetMethod(handler, Any).Invoke(f, new object[] { null, EventArgs.Empty });
-        static void Text(object f, string box, string text) => ((Control)Get(f, box)).Text = text;
-        static void Check(object f, string box) => ((dynamic)Get(f, box)).Checked = true;
-
-        static string TempDir()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "calc" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
+        static void Check(object f, string box) => ((dynamic)Get<object>(f, box)).Checked = true;
 
         // Two closed boxes side by side, x 0-2 mm and 2-4 mm (y, z 0-4 mm), two triangles a face, as an
         // ASCII .stl: faces 0-11 are the first box, 12-23 the second.
@@ -55,7 +42,7 @@ namespace FDTD.Tests
             Dialogs.AnswerFile(WriteBoxes(dir));
             Dialogs.Answer(d => d is ImportOpenDialog, d => d.AcceptButton.PerformClick());
             Fire(f, "importMenu_Click");
-            var surfaces = (ListBox)Get(f, "SurfListListBox");
+            var surfaces = (ListBox)Get<object>(f, "SurfListListBox");
             for (int n = 12; n < 24; n++) surfaces.SetSelected(n, true);
             Dialogs.Answer(d => d is MakeGroupDialog, d =>
             {
@@ -64,36 +51,36 @@ namespace FDTD.Tests
                 d.AcceptButton.PerformClick();
             });
             Fire(f, "makeGroupToolStripMenuItem_Click");
-            var materials = (ListBox)Get(f, "MatListListBox");
+            var materials = (ListBox)Get<object>(f, "MatListListBox");
             materials.SelectedIndex = 0;
-            ((ComboBox)Get(f, "matComboBox")).SelectedItem = "Aluminium";
+            ((ComboBox)Get<object>(f, "matComboBox")).SelectedItem = "Aluminium";
             materials.SelectedIndex = 1;
-            ((ComboBox)Get(f, "matComboBox")).SelectedItem = "Steel";
+            ((ComboBox)Get<object>(f, "matComboBox")).SelectedItem = "Steel";
             foreach (string axis in new[] { "x", "y", "z" })
             {
                 Check(f, axis + "GridRadioButton");
-                Text(f, "iniPointTextBox", "0");
-                Text(f, "endPointTextBox", "4");
-                Text(f, "deltaTextBox", "1");
+                Type(f, "iniPointTextBox", "0");
+                Type(f, "endPointTextBox", "4");
+                Type(f, "deltaTextBox", "1");
                 Fire(f, "gridAddButton_Click");
             }
-            Text(f, "dtTextBox", "5e-5");
-            Text(f, "tmaxTextBox", "1e-3");
+            Type(f, "dtTextBox", "5e-5");
+            Type(f, "tmaxTextBox", "1e-3");
             Fire(f, "gaussianButton_Click");
-            Text(f, "sourceMulTextBox", "1");
-            Text(f, "sourceAtTextBox", "2.56e14");
-            Text(f, "sourceT0TextBox", "2.5e-4");
-            foreach (string a in new[] { "X", "Y", "Z" }) Text(f, "source" + a + "TextBox", "2");
-            foreach (string a in new[] { "X", "Y", "Z" }) Text(f, "receive" + a + "TextBox", "3");
+            Type(f, "sourceMulTextBox", "1");
+            Type(f, "sourceAtTextBox", "2.56e14");
+            Type(f, "sourceT0TextBox", "2.5e-4");
+            foreach (string a in new[] { "X", "Y", "Z" }) Type(f, "source" + a + "TextBox", "2");
+            foreach (string a in new[] { "X", "Y", "Z" }) Type(f, "receive" + a + "TextBox", "3");
             Fire(f, "receiveAddButton_Click");
             Check(f, "surfXYRadioButton");
-            Text(f, "SurfTextBox", "2");
+            Type(f, "SurfTextBox", "2");
             Fire(f, "surfAddButton_Click");
             if (twoD)
             {
                 Check(f, "calc2dCheckBox");
                 Check(f, "surfXY2dRadioButton");
-                Text(f, "Surf2dTextBox", "2");
+                Type(f, "Surf2dTextBox", "2");
             }
             Check(f, "checkRptCheckBox");
             Check(f, "checkFileCheckBox");
@@ -110,9 +97,9 @@ namespace FDTD.Tests
                 f.readData(fdc);
                 Check(f, "miRadioButton");
                 Check(f, "xyRadioButton");
-                Text(f, "ijkTextBox", "2");
+                Type(f, "ijkTextBox", "2");
                 Fire(f, "startMenu_Click");
-                return ((Control)Get(f, "resultTextBox")).Text.Split('\n').Select(l => l.TrimEnd('\r')).ToArray();
+                return ((Control)Get<object>(f, "resultTextBox")).Text.Split('\n').Select(l => l.TrimEnd('\r')).ToArray();
             }
         }
 
@@ -146,7 +133,7 @@ namespace FDTD.Tests
         [InlineData(true)]
         public void Calc_CheckerShowsTheMaterials_SolverRecordsThePulse(bool twoD)
         {
-            string dir = TempDir();
+            string dir = TempDir("calc");
             string[] grid = null;
             double[] rpt = null;
             Sta.Run(() =>
@@ -168,14 +155,14 @@ namespace FDTD.Tests
         [Fact]
         public void SecondClickWhileWriting_AbortsTheFdsWrite()
         {
-            string dir = TempDir();
+            string dir = TempDir("calc");
             string status = null;
             Sta.Run(() =>
             {
                 using (var f = new DesignerForm())
                 {
-                    var label = (ToolStripItem)Get(f, "statusLabel");
-                    var abort = (ToolStripItem)Get(f, "calcExitToolButton");
+                    var label = (ToolStripItem)Get<object>(f, "statusLabel");
+                    var abort = (ToolStripItem)Get<object>(f, "calcExitToolButton");
                     label.TextChanged += (s, e) => { if (label.Text == "Writing fds file") f.BeginInvoke((Action)abort.PerformClick); };
                     Calc(f, dir, false);
                     status = label.Text;

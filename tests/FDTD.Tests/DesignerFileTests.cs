@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using FDTD_INTERFACE;
@@ -9,12 +8,8 @@ using Xunit;
 
 namespace FDTD.Tests
 {
-    public class DesignerFileTests
+    public class DesignerFileTests : FormTest
     {
-        const BindingFlags NI = BindingFlags.NonPublic | BindingFlags.Instance;
-        static object Field(MainForm f, string name) => typeof(MainForm).GetField(name, NI).GetValue(f);
-        static T Ctl<T>(MainForm f, string name) => (T)Field(f, name);
-        static void Fire(MainForm f, string handler) => typeof(MainForm).GetMethod(handler, NI).Invoke(f, new object[] { null, EventArgs.Empty });
 
         // A box 2.04 x 3 x 4 (file units), six faces of 12 numbers each; the first three on layer A_Steel, the rest on A_Air.
         static readonly string[] Faces = { "0 0 0 0 0 4 0 3 4 0 3 0", "X 0 0 X 3 0 X 3 4 X 0 4", "0 0 0 X 0 0 X 0 4 0 0 4",
@@ -44,8 +39,7 @@ namespace FDTD.Tests
                     { L("facet normal 0 0 0", "outer loop"); foreach (int p in t) L("vertex " + string.Join(" ", c.Skip(3 * p).Take(3))); L("endloop", "endfacet"); }
                 L("endsolid box");
             }
-            string dir = Path.Combine(Path.GetTempPath(), "fdtd-files-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
+            string dir = TempDir("fdtd-files-");
             string path = Path.Combine(dir, "box" + ext);
             File.WriteAllText(path, s.ToString());
             return path;
@@ -78,17 +72,17 @@ namespace FDTD.Tests
                 using (var f = new MainForm())
                 {
                     f.Show();
-                    Ctl<RadioButton>(f, unit).Checked = true;
+                    Get<RadioButton>(f, unit).Checked = true;
                     Import(f, path, digit, underbar);
-                    var surfs = Ctl<RecSurfList>(f, "surfList").recSurfList;
+                    var surfs = Get<RecSurfList>(f, "surfList").recSurfList;
                     Assert.Equal(count, surfs.Count);
-                    Assert.Equal(count, Ctl<ListBox>(f, "SurfListListBox").Items.Count);
+                    Assert.Equal(count, Get<ListBox>(f, "SurfListListBox").Items.Count);
                     Assert.Equal(x * scale, surfs.Max(s => s.maxX), 12);
                     Assert.Equal(3 * scale, surfs.Max(s => s.maxY), 12);
                     Assert.Equal(4 * scale, surfs.Max(s => s.maxZ), 12);
                     Assert.Equal(0, surfs.Min(s => s.minX));
                     Assert.Equal(name, surfs[0].matName);
-                    Assert.Equal("0 : " + name, Ctl<ListBox>(f, "MatListListBox").Items[0]);
+                    Assert.Equal("0 : " + name, Get<ListBox>(f, "MatListListBox").Items[0]);
                     Assert.EndsWith(" - box", f.Text);
                 }
             });
@@ -96,14 +90,14 @@ namespace FDTD.Tests
         }
 
         // What the lists and title show and the model values behind the boxes, for comparing two forms.
-        static string Shown(MainForm f) => string.Join("\n", new[] { "SurfListListBox", "MatListListBox" }.SelectMany(n => Ctl<ListBox>(f, n).Items.Cast<object>())
-            .Concat(Ctl<ComboBox>(f, "receiveComboBox").Items.Cast<object>())
-            .Concat(new[] { "xGridComboBox", "yGridComboBox", "zGridComboBox" }.Select(n => (object)Ctl<ComboBox>(f, n).Items.Count))
-            .Concat(Ctl<RecSurfList>(f, "surfList").recSurfList.Select(s => s.matName + s.boundCon + " " + s.mck1))
-            .Concat(Enumerable.Range(0, Ctl<MatConstList>(f, "matConstList").Count).Select(Ctl<MatConstList>(f, "matConstList").SelectMatConst).Select(m => m.type + m.row + " " + m.c11 + " " + m.c44))
-            .Concat(new[] { "sourceSel", "signalType", "at", "tdr" }.Select(n => Field(f, n).ToString()))
-            .Concat(new[] { "sourceXTextBox", "sourceYTextBox", "sourceZTextBox", "dtTextBox" }.Select(n => double.Parse(Ctl<TextBox>(f, n).Text).ToString()))
-            .Concat(new object[] { f.Text, Ctl<RadioButton>(f, "zpRadioButton").Checked }));
+        static string Shown(MainForm f) => string.Join("\n", new[] { "SurfListListBox", "MatListListBox" }.SelectMany(n => Get<ListBox>(f, n).Items.Cast<object>())
+            .Concat(Get<ComboBox>(f, "receiveComboBox").Items.Cast<object>())
+            .Concat(new[] { "xGridComboBox", "yGridComboBox", "zGridComboBox" }.Select(n => (object)Get<ComboBox>(f, n).Items.Count))
+            .Concat(Get<RecSurfList>(f, "surfList").recSurfList.Select(s => s.matName + s.boundCon + " " + s.mck1))
+            .Concat(Enumerable.Range(0, Get<MatConstList>(f, "matConstList").Count).Select(Get<MatConstList>(f, "matConstList").SelectMatConst).Select(m => m.type + m.row + " " + m.c11 + " " + m.c44))
+            .Concat(new[] { "sourceSel", "signalType", "at", "tdr" }.Select(n => Get<object>(f, n).ToString()))
+            .Concat(new[] { "sourceXTextBox", "sourceYTextBox", "sourceZTextBox", "dtTextBox" }.Select(n => double.Parse(Get<TextBox>(f, n).Text).ToString()))
+            .Concat(new object[] { f.Text, Get<RadioButton>(f, "zpRadioButton").Checked }));
 
         // A model built in the form (import, grids, a material preset, a boundary condition, a receiver, the source)
         // is saved as .fdi and opens in a new form with the same lists and values; saving it again writes the same bytes.
@@ -120,24 +114,24 @@ namespace FDTD.Tests
                     Import(f, box, "0", false);
                     foreach (var (axis, end) in new[] { ("x", "2.04"), ("y", "3"), ("z", "4") })
                     {
-                        Ctl<RadioButton>(f, axis + "GridRadioButton").Checked = true;
-                        Ctl<TextBox>(f, "iniPointTextBox").Text = "0";
-                        Ctl<TextBox>(f, "endPointTextBox").Text = end;
-                        Ctl<TextBox>(f, "deltaTextBox").Text = "0.5";
+                        Get<RadioButton>(f, axis + "GridRadioButton").Checked = true;
+                        Get<TextBox>(f, "iniPointTextBox").Text = "0";
+                        Get<TextBox>(f, "endPointTextBox").Text = end;
+                        Get<TextBox>(f, "deltaTextBox").Text = "0.5";
                         Fire(f, "gridAddButton_Click");
                     }
-                    Ctl<ListBox>(f, "MatListListBox").SelectedIndex = 0;
-                    Ctl<ComboBox>(f, "matComboBox").SelectedIndex = 0;
-                    var surfaces = Ctl<ListBox>(f, "SurfListListBox");
+                    Get<ListBox>(f, "MatListListBox").SelectedIndex = 0;
+                    Get<ComboBox>(f, "matComboBox").SelectedIndex = 0;
+                    var surfaces = Get<ListBox>(f, "SurfListListBox");
                     surfaces.ClearSelected(); surfaces.SelectedIndex = 4;
-                    Ctl<RadioButton>(f, "b7RadioButton").Checked = true;
-                    Ctl<TextBox>(f, "ziTextBox").Text = "0.4";
+                    Get<RadioButton>(f, "b7RadioButton").Checked = true;
+                    Get<TextBox>(f, "ziTextBox").Text = "0.4";
                     foreach (var (n, v) in new[] { ("receiveXTextBox", "1"), ("receiveYTextBox", "2"), ("receiveZTextBox", "3"), ("sourceXTextBox", "1.5"), ("sourceYTextBox", "1"), ("sourceZTextBox", "4"), ("dtTextBox", "1e-3"), ("tmaxTextBox", "0.1") })
-                        Ctl<TextBox>(f, n).Text = v;
+                        Get<TextBox>(f, n).Text = v;
                     Fire(f, "receiveAddButton_Click");
-                    Ctl<RadioButton>(f, "zpRadioButton").Checked = true;
+                    Get<RadioButton>(f, "zpRadioButton").Checked = true;
                     Fire(f, "sineButton_Click");
-                    Ctl<TextBox>(f, "sourceAtTextBox").Text = "2000";
+                    Get<TextBox>(f, "sourceAtTextBox").Text = "2000";
                     Dialogs.AnswerFile(fdi);
                     Fire(f, "saveMenu_Click");
                     shown = Shown(f);

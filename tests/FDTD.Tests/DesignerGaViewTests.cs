@@ -10,12 +10,8 @@ using Xunit;
 
 namespace FDTD.Tests
 {
-    public class DesignerGaViewTests
+    public class DesignerGaViewTests : FormTest
     {
-        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-        static T Get<T>(object o, string name) => (T)o.GetType().GetField(name, Any).GetValue(o);
-        static object Call(object o, string name, params object[] args) => o.GetType().GetMethod(name, Any).Invoke(o, args);
-        static void Click(MainForm f, string handler) => Call(f, handler, null, EventArgs.Empty);
         static double Number(MainForm f, string name) => double.Parse(Get<Control>(f, name).Text);
         static readonly string[] GaBoxes = { "m1GATextBox", "m2GATextBox", "m3GATextBox", "c1GATextBox", "c2GATextBox", "k1GATextBox", "k2GATextBox" };
 
@@ -63,7 +59,7 @@ namespace FDTD.Tests
                     });
                     File.WriteAllLines(csv, new[] { "f,abs,abs2,trn" }.Concat(rows));
                     Dialogs.AnswerFile(csv);
-                    Click(f, "GAReadButton_Click");
+                    Fire(f, "GAReadButton_Click");
 
                     Dialogs.Answer(d => d is GAConfigDialog, d =>
                     {
@@ -72,16 +68,16 @@ namespace FDTD.Tests
                             Get<TextBox>(d, s.Split('=')[0] + "TextBox").Text = s.Split('=')[1];
                         d.AcceptButton.PerformClick();
                     });
-                    Click(f, "GAConfigButton_Click");
+                    Fire(f, "GAConfigButton_Click");
 
                     foreach (var b in GaBoxes) Get<TextBox>(f, b).Text = "2";
-                    Click(f, "GACheckButton_Click");
+                    Fire(f, "GACheckButton_Click");
                     before = Number(f, "avErrorLabel");
 
-                    Click(f, "GASearchButton_Click");
+                    Fire(f, "GASearchButton_Click");
                     searched = Number(f, "avErrorLabel");
                     found = GaBoxes.Select(b => Number(f, b)).ToArray();
-                    Click(f, "GACheckButton_Click");
+                    Fire(f, "GACheckButton_Click");
                     checkedError = Number(f, "avErrorLabel");
                 }
             });
@@ -109,11 +105,11 @@ namespace FDTD.Tests
                     Get<ListBox>(f, "SurfListListBox").SetSelected(1, true);
                     Get<RadioButton>(f, "b9RadioButton").Checked = true;
                     for (int i = 0; i < 7; i++) Get<TextBox>(f, GaBoxes[i]).Text = (i + 1).ToString();
-                    Click(f, "GAExportButton_Click");
+                    Fire(f, "GAExportButton_Click");
                     var s = surfList.SelectRecSurf(1);
                     mck = new[] { s.mck1, s.mck2, s.mck3, s.mck4, s.mck5, s.mck6, s.mck7 };
                     foreach (var b in GaBoxes) Get<TextBox>(f, b).Text = "";
-                    Click(f, "GAImportButton_Click");
+                    Fire(f, "GAImportButton_Click");
                     back = GaBoxes.Select(b => Number(f, b)).ToArray();
                 }
             });
@@ -143,13 +139,13 @@ namespace FDTD.Tests
                         if (viewer == null) return;
                         // the DispMain drawing into the viewer is the target of its KeyDown handler
                         var key = typeof(Control).GetField("KeyDownEvent", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-                        var m = (DispMain)((EventHandlerList)typeof(Component).GetProperty("Events", Any).GetValue(viewer))[key].Target;
+                        var m = (DispMain)((EventHandlerList)typeof(Component).GetProperty("Events", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(viewer))[key].Target;
                         var vertices = ((Array)Get<Array>(m._surfVertexBuffer, "_vertices").Clone()).Cast<CustomVertex.PositionColored>().ToArray();
                         if (++tick == 1) { opened = vertices; Get<ListBox>(f, "SurfListListBox").SetSelected(1, true); }
                         else { selected = vertices; timer.Dispose(); viewer.Close(); }
                     };
                     timer.Start();
-                    Click(f, "dispButton_Click");
+                    Fire(f, "dispButton_Click");
                     viewerLeft = Application.OpenForms.Cast<Form>().Any(x => x.Text == "Viewer");
                 }
             });
@@ -180,15 +176,15 @@ namespace FDTD.Tests
                 {
                     f.Show();
                     Dialogs.Answer(d => d.GetType().Name == "VerinfoForm", d => { versionShown = true; d.AcceptButton.PerformClick(); });
-                    Click(f, "verinfoMenu_Click");
+                    Fire(f, "verinfoMenu_Click");
                     var timer = new Timer { Interval = 100 };
                     timer.Tick += (o, e) =>
                     {
-                        if (++ticks == 2) Click(f, "exitMenu_Click");
+                        if (++ticks == 2) Fire(f, "exitMenu_Click");
                         if (ticks == 30) Application.OpenForms.Cast<Form>().First(x => x.Text == "Viewer").Close();   // not ended by the exit
                     };
                     timer.Start();
-                    Click(f, "dispButton_Click");
+                    Fire(f, "dispButton_Click");
                     timer.Dispose();
                     closed = f.IsDisposed || !f.Visible;
                     viewerLeft = Application.OpenForms.Cast<Form>().Any(x => x.Text == "Viewer");

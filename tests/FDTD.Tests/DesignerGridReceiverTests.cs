@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using FDTD_INTERFACE;
 using Xunit;
@@ -9,13 +8,8 @@ using Xunit;
 namespace FDTD.Tests
 {
     /// <summary>Grids, receivers, output planes and output settings on a unit cube (0..1 m) in the designer, lengths typed in mm.</summary>
-    public class DesignerGridReceiverTests
+    public class DesignerGridReceiverTests : FormTest
     {
-        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-
-        static T Get<T>(MainForm f, string name) => (T)typeof(MainForm).GetField(name, Private).GetValue(f);
-        static void Click(MainForm f, string handler) => typeof(MainForm).GetMethod(handler, Private).Invoke(f, new object[] { null, EventArgs.Empty });
-        static void Type(MainForm f, string box, string text) => Get<TextBox>(f, box).Text = text;
         static string[] Items(MainForm f, string combo) => Get<ComboBox>(f, combo).Items.Cast<string>().ToArray();
         static Vector3D[] Metres(MainForm f) => Get<List<receivePoint3D>>(f, "rptList").Select(r => r.pt - new Point3D(0, 0, 0)).ToArray();
         static string[] Points(MainForm f) => Metres(f).Select(v => $"{v.x:0.######},{v.y:0.######},{v.z:0.######}").ToArray();
@@ -37,7 +31,7 @@ namespace FDTD.Tests
         static void AddGrid(MainForm f, string from, string to, string delta)
         {
             Type(f, "iniPointTextBox", from); Type(f, "endPointTextBox", to); Type(f, "deltaTextBox", delta);
-            Click(f, "gridAddButton_Click");
+            Fire(f, "gridAddButton_Click");
         }
 
         /// <summary>Answers the next dialog of type T: sets the named boxes (a number in a combo box is its index) and presses OK.</summary>
@@ -64,9 +58,9 @@ namespace FDTD.Tests
                     AddGrid(f, "0", "500", "100");
                     seen.Add(Items(f, axis + "GridComboBox"));
                     Get<ComboBox>(f, axis + "GridComboBox").SelectedIndex = 0;
-                    Click(f, "gridDelButton_Click");
+                    Fire(f, "gridDelButton_Click");
                     seen.Add(Items(f, axis + "GridComboBox"));
-                    Click(f, "gridAllDelButton_Click");
+                    Fire(f, "gridAllDelButton_Click");
                     seen.Add(Items(f, axis + "GridComboBox"));
                 }
             });
@@ -113,9 +107,9 @@ namespace FDTD.Tests
                 list.SetSelected(1, true);
                 Type(f, "pmlLTextBox", "2");
                 Get<ComboBox>(f, "xGridComboBox").SelectedIndex = 1;
-                Click(f, "gridDelButton_Click");
+                Fire(f, "gridDelButton_Click");
                 afterDel = Items(f, "xGridComboBox");
-                Click(f, "gridAllDelButton_Click");
+                Fire(f, "gridAllDelButton_Click");
                 afterAll = Items(f, "xGridComboBox");
             });
             Assert.Equal(new[] { "0 : 0.000 <> 1000.000 : 100.000 (10)", "1 : 1000.000 <> 1200.000 : 100.000 (2) PML" }, afterDel);
@@ -130,14 +124,14 @@ namespace FDTD.Tests
             {
                 Get<RadioButton>(f, "s3RadioButton").Checked = true;
                 Type(f, "receiveXTextBox", "250"); Type(f, "receiveYTextBox", "500"); Type(f, "receiveZTextBox", "750");
-                Click(f, "receiveAddButton_Click");
+                Fire(f, "receiveAddButton_Click");
                 Type(f, "receiveXTextBox", "100");
-                Click(f, "receiveAddButton_Click");
+                Fire(f, "receiveAddButton_Click");
                 added = Items(f, "receiveComboBox").Concat(Points(f)).ToArray();
                 Get<ComboBox>(f, "receiveComboBox").SelectedIndex = 0;
-                Click(f, "receiveDelButton_Click");
+                Fire(f, "receiveDelButton_Click");
                 deleted = Items(f, "receiveComboBox");
-                Click(f, "receiveAllDelButton_Click");
+                Fire(f, "receiveAllDelButton_Click");
                 all = Items(f, "receiveComboBox").Concat(Points(f)).ToArray();
             });
             Assert.Equal(new[] { "0 : x=250.000, y=500.000, z=750.000 : z Velocity", "1 : x=100.000, y=500.000, z=750.000 : z Velocity", "0.25,0.5,0.75", "0.1,0.5,0.75" }, added);
@@ -157,7 +151,7 @@ namespace FDTD.Tests
                 {
                     Get<RadioButton>(f, r[0] + "RadioButton").Checked = true;
                     Type(f, "receiveXTextBox", r[1]); Type(f, "receiveYTextBox", "0"); Type(f, "receiveZTextBox", "0");
-                    Click(f, "receiveAddButton_Click");
+                    Fire(f, "receiveAddButton_Click");
                 }
                 points = Items(f, "receiveComboBox");
             });
@@ -174,7 +168,7 @@ namespace FDTD.Tests
             {
                 Answer<SurfMultiRptDialog>("quantityComboBox", "2", "planeComboBox", "1", "startXTextBox", "100", "startYTextBox", "500", "startZTextBox", "200",
                     "intervalXTextBox", "200", "intervalZTextBox", "300", "pointXTextBox", "3", "pointZTextBox", "4");
-                Click(f, "surfMultiRptButton_Click");
+                Fire(f, "surfMultiRptButton_Click");
                 points = Points(f);
                 Assert.EndsWith(": y Velocity", Items(f, "receiveComboBox")[0]);
             });
@@ -190,7 +184,7 @@ namespace FDTD.Tests
             {
                 Answer<CircMultiRptDialog>("quantityComboBox", "0", "planeComboBox", "2", "centerXTextBox", "500", "centerYTextBox", "500", "centerZTextBox", "500",
                     "radiusTextBox", "200", "pointATextBox", "4");
-                Click(f, "circMultiRptButton_Click");
+                Fire(f, "circMultiRptButton_Click");
                 points = Points(f);
             });
             Assert.Equal(new[] { "0.5,0.7,0.5", "0.7,0.5,0.5", "0.5,0.3,0.5", "0.3,0.5,0.5" }, points);
@@ -205,7 +199,7 @@ namespace FDTD.Tests
             {
                 Answer<FibonacciMultiRptDialog>("quantityComboBox", "0", "centerXTextBox", "500", "centerYTextBox", "500", "centerZTextBox", "500",
                     "radiusTextBox", "100", "pointATextBox", "4");
-                Click(f, "fibonacciMultiRptButton_Click");
+                Fire(f, "fibonacciMultiRptButton_Click");
                 points = Metres(f);
             });
             Assert.Equal(new[] { 0.425, 0.475, 0.525, 0.575 }, points.Select(v => Math.Round(v.z, 9)));
@@ -223,13 +217,13 @@ namespace FDTD.Tests
                 {
                     Get<RadioButton>(f, s[0] + "RadioButton").Checked = true;
                     Type(f, "SurfTextBox", s[1]);
-                    Click(f, "surfAddButton_Click");
+                    Fire(f, "surfAddButton_Click");
                 }
                 added = Items(f, "surfComboBox");
                 Get<ComboBox>(f, "surfComboBox").SelectedIndex = 0;
-                Click(f, "surfDelButton_Click");
+                Fire(f, "surfDelButton_Click");
                 deleted = Items(f, "surfComboBox");
-                Click(f, "surfAllDelButton_Click");
+                Fire(f, "surfAllDelButton_Click");
                 all = Items(f, "surfComboBox");
             });
             Assert.Equal(new[] { "0 : x=250.000 : yz Surface", "1 : z=250.000 : xy Surface" }, added);

@@ -1,32 +1,26 @@
 using System;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using FDTD_INTERFACE;
 using Xunit;
 
 namespace FDTD.Tests
 {
-    public class DesignerSourceCheckTests
+    public class DesignerSourceCheckTests : FormTest
     {
-        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-        static object Field(MainForm f, string name) => typeof(MainForm).GetField(name, Private).GetValue(f);
-        static T Control<T>(MainForm f, string name) => (T)Field(f, name);
-        static void Fire(MainForm f, string handler) => typeof(MainForm).GetMethod(handler, Private).Invoke(f, new object[] { null, EventArgs.Empty });
-        static void Type(MainForm f, string box, string text) => Control<TextBox>(f, box).Text = text;
-        static string Text(MainForm f, string name) => Control<Control>(f, name).Text;
+        static string Text(MainForm f, string name) => Get<Control>(f, name).Text;
 
         // One material (rho 1000, c11 9e9: wave speed 3000 m/s) and a 10 mm cube of 1 mm cells,
         // lengths in mm and times in ms as the form starts.
         static void Model(MainForm f)
         {
             f.Show();
-            ((RecSurfList)Field(f, "surfList")).AddAbsRecSurfList(new RecSurf(new Point3D(0, 0, 0), new Point3D(0.01, 0, 0), new Point3D(0.01, 0.01, 0.01), new Point3D(0, 0.01, 0.01), 0, 0, "m"));
-            ((MatConstList)Field(f, "matConstList")).AddAbsMatConstList(new MatConst(1000, 9e9, 9e9, 9e9, 3e9, 3e9, 3e9, 3e9, 3e9, 3e9));
+            ((RecSurfList)Get<object>(f, "surfList")).AddAbsRecSurfList(new RecSurf(new Point3D(0, 0, 0), new Point3D(0.01, 0, 0), new Point3D(0.01, 0.01, 0.01), new Point3D(0, 0.01, 0.01), 0, 0, "m"));
+            ((MatConstList)Get<object>(f, "matConstList")).AddAbsMatConstList(new MatConst(1000, 9e9, 9e9, 9e9, 3e9, 3e9, 3e9, 3e9, 3e9, 3e9));
             foreach (string axis in new[] { "x", "y", "z" })
             {
-                Control<RadioButton>(f, axis + "GridRadioButton").Checked = true;
+                Get<RadioButton>(f, axis + "GridRadioButton").Checked = true;
                 Type(f, "iniPointTextBox", "0"); Type(f, "endPointTextBox", "10"); Type(f, "deltaTextBox", "1");
                 Fire(f, "gridAddButton_Click");
             }
@@ -47,13 +41,13 @@ namespace FDTD.Tests
                     Model(f);
                     Type(f, "sourceMulTextBox", "2"); Type(f, "sourceAtTextBox", "1e8"); Type(f, "sourceT0TextBox", "0.1");
                     Fire(f, "gaussianButton_Click");
-                    tin = (double[])Field(f, "tin");
-                    fps = ((Point[])Field(f, "fps")).Length;
-                    var box = Control<PictureBox>(f, "pictureBox1");
+                    tin = (double[])Get<object>(f, "tin");
+                    fps = ((Point[])Get<object>(f, "fps")).Length;
+                    var box = Get<PictureBox>(f, "pictureBox1");
                     using (var bmp = new Bitmap(box.Width, box.Height))
                     {
-                        typeof(MainForm).GetMethod("pictureBox1_Paint", Private).Invoke(f, new object[] { box, new PaintEventArgs(Graphics.FromImage(bmp), box.ClientRectangle) });
-                        Point top = ((Point[])Field(f, "ps"))[1000];
+                        Call(f, "pictureBox1_Paint", box, new PaintEventArgs(Graphics.FromImage(bmp), box.ClientRectangle));
+                        Point top = ((Point[])Get<object>(f, "ps"))[1000];
                         line = bmp.GetPixel(top.X, Math.Min(top.Y, box.Height - 1));
                     }
                 }
@@ -79,11 +73,11 @@ namespace FDTD.Tests
                     Model(f);
                     string cp = Text(f, "cpxMaxLabel"), cells = Text(f, "ixLabel"), ref3d = Text(f, "dtRefLabel");
                     Type(f, "dtTextBox", "1e-3");
-                    string alert = Text(f, "labelAlert"); Color red = Control<GroupBox>(f, "groupBox6").ForeColor;
+                    string alert = Text(f, "labelAlert"); Color red = Get<GroupBox>(f, "groupBox6").ForeColor;
                     Fire(f, "dtLimit_Click");
                     string dt = Text(f, "dtTextBox"), cleared = Text(f, "labelAlert"), steps = Text(f, "txLabel");
-                    Control<CheckBox>(f, "calc2dCheckBox").Checked = true;
-                    Control<RadioButton>(f, "surfXY2dRadioButton").Checked = true;
+                    Get<CheckBox>(f, "calc2dCheckBox").Checked = true;
+                    Get<RadioButton>(f, "surfXY2dRadioButton").Checked = true;
                     got = new[] { cp, cells, ref3d, alert, red.Name, dt, cleared, steps, Text(f, "dtRefLabel") };
                 }
             });
@@ -102,9 +96,9 @@ namespace FDTD.Tests
                 using (var f = new MainForm())
                 {
                     Model(f);
-                    var list = Control<ListBox>(f, "SurfListListBox");
-                    list.Items.Add("0 : m " + ((RecSurfList)Field(f, "surfList")).SelectRecSurf(0).DataOutmm); list.SetSelected(0, true);
-                    Control<RadioButton>(f, "b8RadioButton").Checked = true;
+                    var list = Get<ListBox>(f, "SurfListListBox");
+                    list.Items.Add("0 : m " + ((RecSurfList)Get<object>(f, "surfList")).SelectRecSurf(0).DataOutmm); list.SetSelected(0, true);
+                    Get<RadioButton>(f, "b8RadioButton").Checked = true;
                     Type(f, "m1TextBox", "1"); Type(f, "m2TextBox", "1"); Type(f, "k1TextBox", "1");
                     dtRef = double.Parse(Text(f, "dtRefLabel"));
                 }
@@ -127,15 +121,15 @@ namespace FDTD.Tests
                     Type(f, "sourceMulTextBox", "1"); Type(f, "sourceAtTextBox", "2000");
                     Fire(f, "sineButton_Click");
                     Func<string[]> read = () => new[] { Text(f, "sourceXTextBox"), Text(f, "dxMaxLabel"), Text(f, "dtTextBox"), Text(f, "dtRefLabel"),
-                        Text(f, "sourceAtTextBox"), Text(f, "maxFreqTextBox"), ((Point3D)Field(f, "sourcePoint")).DataOut, Field(f, "dt") + " " + Field(f, "at") + " " + Field(f, "fmax") };
+                        Text(f, "sourceAtTextBox"), Text(f, "maxFreqTextBox"), ((Point3D)Get<object>(f, "sourcePoint")).DataOut, Get<object>(f, "dt") + " " + Get<object>(f, "at") + " " + Get<object>(f, "fmax") };
                     before = read();
-                    Control<RadioButton>(f, "lengthMRadioButton").Checked = true;
-                    Control<RadioButton>(f, "timeMicrosRadioButton").Checked = true;
-                    Control<RadioButton>(f, "freqKHzRadioButton").Checked = true;
+                    Get<RadioButton>(f, "lengthMRadioButton").Checked = true;
+                    Get<RadioButton>(f, "timeMicrosRadioButton").Checked = true;
+                    Get<RadioButton>(f, "freqKHzRadioButton").Checked = true;
                     away = read();
-                    Control<RadioButton>(f, "lengthMmRadioButton").Checked = true;
-                    Control<RadioButton>(f, "timeMsRadioButton").Checked = true;
-                    Control<RadioButton>(f, "freqHzRadioButton").Checked = true;
+                    Get<RadioButton>(f, "lengthMmRadioButton").Checked = true;
+                    Get<RadioButton>(f, "timeMsRadioButton").Checked = true;
+                    Get<RadioButton>(f, "freqHzRadioButton").Checked = true;
                     back = read();
                 }
             });

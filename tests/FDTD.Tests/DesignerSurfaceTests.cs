@@ -1,21 +1,17 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using FDTD_INTERFACE;
 using Xunit;
 
 namespace FDTD.Tests
 {
-    public class DesignerSurfaceTests
+    public class DesignerSurfaceTests : FormTest
     {
-        static T Get<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         static TextBox Box(MainForm f, string name) => Get<TextBox>(f, name + "TextBox");
         static double Num(MainForm f, string name) => double.Parse(Box(f, name).Text);
         static string[] Items(ListBox l) => l.Items.Cast<object>().Select(o => o.ToString()).ToArray();
-        static void Fire(MainForm f, string handler) =>
-            typeof(MainForm).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
         static void Select(ListBox l, params int[] rows) { l.ClearSelected(); foreach (int r in rows) l.SetSelected(r, true); }
         static void AnswerGroupDialog<TDialog>(string name) => Dialogs.Answer(d => d is TDialog, d =>
         {

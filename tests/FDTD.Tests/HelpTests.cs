@@ -1,13 +1,12 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using Xunit;
 
 namespace FDTD.Tests
 {
-    public class HelpTests
+    public class HelpTests : FormTest
     {
         // Help > English / Japanese hand the compiled help file, found beside the program, to the
         // viewer MONO_HELP_VIEWER names (here a script that records what it is given).
@@ -32,7 +31,7 @@ namespace FDTD.Tests
                 {
                     using (var f = (System.Windows.Forms.Form)Activator.CreateInstance(form))
                         foreach (string h in new[] { "helpEnSubMenu_Click", "helpJpSubMenu_Click" })
-                            form.GetMethod(h, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
+                            Fire(f, h);
                 });
                 for (int n = 0; n < 50 && File.ReadAllLines(log).Length < 2; n++) Thread.Sleep(100);
             }

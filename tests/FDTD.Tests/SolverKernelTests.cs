@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
@@ -9,15 +8,14 @@ using Xunit;
 namespace FDTD.Tests
 {
     /// <summary>The solver's kernels through its MainForm: readData, then Play with the save dialog answered.</summary>
-    public class SolverKernelTests
+    public class SolverKernelTests : FormTest
     {
         static double[] Gauss(int n, double w) { return Enumerable.Range(0, n).Select(i => Math.Exp(-Math.Pow((i - n / 2.0) / w, 2))).ToArray(); }
 
         /// <summary>Writes the model, runs it as a user does and returns the output directory.</summary>
         static string Run(FdcModel model)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "solverkernel" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
+            string dir = TempDir("solverkernel");
             string fdc = model.Write(dir, "case");
             Sta.Run(() =>
             {
@@ -26,7 +24,7 @@ namespace FDTD.Tests
                     form.Show();
                     form.readData(fdc);
                     Dialogs.AnswerFile(Path.Combine(dir, "out.dat"));
-                    typeof(FDTD_SOLVER.MainForm).GetMethod("playToolButton_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                    Fire(form, "playToolButton_Click");
                     Assert.Contains(Dialogs.All(form).OfType<Label>(), l => l.Text == "Completed");
                 }
             });
