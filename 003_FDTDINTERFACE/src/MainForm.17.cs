@@ -366,6 +366,10 @@ namespace FDTD_INTERFACE
                 {
                     touch |= p.FindSamePoint(rsf.pt0) || p.FindSamePoint(rsf.pt1) || p.FindSamePoint(rsf.pt2) || p.FindSamePoint(rsf.pt3);
                 }
+                if (!touch)
+                {
+                    continue;
+                }
                 PMLBox parent = null;
                 for (int k = 0; k < this.pmlBoxList.Count; k++)
                 {
@@ -374,7 +378,7 @@ namespace FDTD_INTERFACE
                         parent = this.pmlBoxList.SelectPMLBox(k);
                     }
                 }
-                if (!touch || (parent == null))
+                if (parent == null)
                 {
                     continue;
                 }

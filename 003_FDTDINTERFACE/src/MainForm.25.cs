@@ -439,7 +439,7 @@ namespace FDTD_INTERFACE
                 if (wallbackedRadioButton.Checked == true)
                     ZaldenorMCK(mckFreq[f], m1v * DTm + mMin, m2v * DTm + mMin, c1a * DTc + cMin, c2a * DTc + cMin, k1a * DTk + kMin, k2a * DTk + kMin, out ap_mckAbs);
                 else
-                DortevelMCK(mckFreq[f],
+                    DortevelMCK(mckFreq[f],
                                                        m1v * DTm + mMin, m2v * DTm + mMin,
                                                        m3v * DTm + mMin, c1a * DTc + cMin,
                                                        c2a * DTc + cMin, k1a * DTk + kMin,
