@@ -49,19 +49,16 @@ namespace FDTD_INTERFACE {
         /// <summary>x成分プロパティ</summary>
         public double x {
             get { return this.vx; }
-            set { this.vx = value; }
         }
 
         /// <summary>y成分プロパティ</summary>
         public double y {
             get { return this.vy; }
-            set { this.vy = value; }
         }
 
         /// <summary>z成分プロパティ</summary>
         public double z {
             get { return this.vz; }
-            set { this.vz = value; }
         }
 
         /// <summary>
