@@ -184,7 +184,7 @@ namespace FDTD_INTERFACE
                     ps_mckApproxAbs2[nf].X = (int)(Math.Log(mckFreq[nf] / minFreq, 2) * pictureBox8.Size.Width / Math.Log(maxFreq / minFreq, 2));
                     ps_mckApproxAbs2dB[nf].X = (int)(Math.Log(mckFreq[nf] / minFreq, 2) * pictureBox8.Size.Width / Math.Log(maxFreq / minFreq, 2));
                     ps_mckApproxAbs2[nf].Y = pictureBox8.Size.Height - (int)(mckApproxAbs2[nf] * pictureBox8.Size.Height);
-                    ps_mckApproxAbs2dB[nf].Y = pictureBox8.Size.Height - (int)(mckApproxAbs2dB[nf] * pictureBox8.Size.Height / maxAbsdB);
+                    ps_mckApproxAbs2dB[nf].Y = pictureBox8.Size.Height - (int)(mckApproxAbs2dB[nf] * pictureBox8.Size.Height / maxAbs2dB);
                     ps_mckApproxTrn[nf].X = (int)(Math.Log(mckFreq[nf] / minFreq, 2) * pictureBox5.Size.Width / Math.Log(maxFreq / minFreq, 2));
                     ps_mckApproxTrndB[nf].X = (int)(Math.Log(mckFreq[nf] / minFreq, 2) * pictureBox5.Size.Width / Math.Log(maxFreq / minFreq, 2));
                     ps_mckApproxTrn[nf].Y = pictureBox5.Size.Height - (int)(mckApproxTrn[nf] * pictureBox5.Size.Height);
