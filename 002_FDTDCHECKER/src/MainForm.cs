@@ -40,6 +40,10 @@ namespace FDTD_CHECKER
         /// file has been read.
         /// </summary>
         string currentFileNameTrim = "";
+        /// <summary>
+        /// True while readData runs. Open and Check do nothing until it is false again.
+        /// </summary>
+        bool readingData = false;
 
         /// <summary>
         /// Cell counts along x, y and z from the .fdc header. The per-cell arrays are one larger in
@@ -237,6 +241,7 @@ namespace FDTD_CHECKER
 		/// </summary>
 		private void openMenu_Click(object sender, System.EventArgs e)
 		{
+            if (readingData) { return; }
             //ダイアログを表示する
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
@@ -256,6 +261,7 @@ namespace FDTD_CHECKER
         {
             try
             {
+                readingData = true;
                 // The parameter shadows the field of the same name, so "this." is needed to keep
                 // the path.
                 this.currentFileName = currentFileName;
@@ -562,18 +568,21 @@ namespace FDTD_CHECKER
                                 "Read File Error");
                             // Disables both Check commands, the menu item and the tool button.
                             if (br != null) { br.Close(); startMenu.Enabled = false; startToolButton.Enabled = false; }
+                            return;
                         }
                         catch (System.IO.EndOfStreamException)
                         {
                             System.Windows.Forms.MessageBox.Show("Reading fdc file failed",
                                 "Read File Error");
                             if (br != null) { br.Close(); startMenu.Enabled = false; startToolButton.Enabled = false; }
+                            return;
                         }
                         catch (System.FormatException)
                         {
                             System.Windows.Forms.MessageBox.Show("Reading fdc file failed",
                                 "Read File Error");
                             if (br != null) { br.Close(); startMenu.Enabled = false; startToolButton.Enabled = false; }
+                            return;
                         }
                         finally
                         {
@@ -799,6 +808,7 @@ namespace FDTD_CHECKER
                                 startMenu.Enabled = false;
                                 startToolButton.Enabled = false;
                             }
+                            return;
                         }
                         catch (System.IO.EndOfStreamException)
                         {
@@ -810,6 +820,7 @@ namespace FDTD_CHECKER
                                 startMenu.Enabled = false;
                                 startToolButton.Enabled = false;
                             }
+                            return;
                         }
                         catch (System.FormatException)
                         {
@@ -821,6 +832,7 @@ namespace FDTD_CHECKER
                                 startMenu.Enabled = false;
                                 startToolButton.Enabled = false;
                             }
+                            return;
                         }
                         catch (OutOfMemoryException)
                         {
@@ -834,6 +846,7 @@ namespace FDTD_CHECKER
                                 startMenu.Enabled = false;
                                 startToolButton.Enabled = false;
                             }
+                            return;
                         }
                         finally
                         {
@@ -857,8 +870,19 @@ namespace FDTD_CHECKER
                     startToolButton.Enabled = true;
                     startMenu.Enabled = true;
             }
+            catch (System.IO.IOException)
+            {
+                System.Windows.Forms.MessageBox.Show("Opening file failed",
+                    "Read File Error");
+                startMenu.Enabled = false;
+                startToolButton.Enabled = false;
+            }
             catch (System.NullReferenceException)
             {
+            }
+            finally
+            {
+                readingData = false;
             }
         }
 
@@ -1012,6 +1036,7 @@ namespace FDTD_CHECKER
 		/// </summary>
 		private void startCheck()
 		{
+			if(readingData){return;}
 			// A 2D model has only the xy plane.
 			if(dim == 2)
 			{ // 2次元の場合
