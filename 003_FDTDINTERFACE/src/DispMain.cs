@@ -384,6 +384,7 @@ namespace FDTD_INTERFACE{
 			_lensFocusY = (float)(viewPosition.y);
 			_lensFocusZ = (float)(viewPosition.z);
 			pt1 = viewPosition;
+			vec1 = pt1 - pt0;
 
 			return true;
 		}
