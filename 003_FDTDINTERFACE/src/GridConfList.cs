@@ -72,7 +72,7 @@ namespace FDTD_INTERFACE
 					}
 					else
 					{
-						count += gridConfList[i].index(point);
+						count += gridConfList[i].indexLast(point);
 						count += 1;
 						break;
 					}
