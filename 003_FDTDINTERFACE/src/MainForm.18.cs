@@ -379,6 +379,7 @@ namespace FDTD_INTERFACE
                                     ifInf = true;
                                     infMi = 3;
                                     midMi = i;
+                                    ifSurfFinish = false;
                                 }
                             }
                             else if (infMi < 3 && matConstList.SelectMatConst(i).type.StartsWith("!!"))
@@ -398,6 +399,7 @@ namespace FDTD_INTERFACE
                                     ifInf = true;
                                     infMi = 2;
                                     midMi = i;
+                                    ifSurfFinish = false;
                                 }
                             }
                             else if (infMi < 2 && matConstList.SelectMatConst(i).type.StartsWith("!"))
@@ -417,6 +419,7 @@ namespace FDTD_INTERFACE
                                     ifInf = true;
                                     infMi = 1;
                                     midMi = i;
+                                    ifSurfFinish = false;
                                 }
                             }
                         }
