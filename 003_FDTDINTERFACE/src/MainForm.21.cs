@@ -961,9 +961,10 @@ namespace FDTD_INTERFACE
 								string line = sr.ReadLine();//ファイル行を取得
 								string[] str = line.Split( new char[]{ ',' } );//ファイル行を",",で配列に分割
 								double tmp = 0.0;//temp配列の初期化
+								double tmpv = 0.0;
 								//分割されたファイル行の配列0番目が数値であり、
 								//0以上の場合
-								if( double.TryParse( str[ 0 ], out tmp ) && tmp >= 0.0 )
+								if( str.Length > 1 && double.TryParse( str[ 0 ], out tmp ) && tmp >= 0.0 && double.TryParse( str[ 1 ], out tmpv ) )
 								{
 									ntCount++;//時間 tからtからレコード数のカウンタを加算
 								}
@@ -1024,9 +1025,10 @@ namespace FDTD_INTERFACE
 								string line = sr.ReadLine();//ファイル行を取得
 								string[] str = line.Split( new char[]{ ',' } );//ファイル行を","で配列に分割
 								double tmp = 0.0;//temp配列の初期化
+								double tmpv = 0.0;
 								//分割されたファイル行の配列0番目が数値であり、
 								//0以上の場合
-								if( double.TryParse( str[ 0 ], out tmp ) && tmp >= 0.0 )
+								if( str.Length > 1 && double.TryParse( str[ 0 ], out tmp ) && tmp >= 0.0 && double.TryParse( str[ 1 ], out tmpv ) )
 								{
 									readT[ i ] = double.Parse( str[ 0 ] );//分割されたファイル行配列の0番目をもう一度doubleに変換してプロット用配列のの指定したファイル行に代入
 									// The second field on each data line is the signal value, and
