@@ -608,6 +608,7 @@ namespace FDTD_INTERFACE
             catch (FileNotFoundException)
             {
                 MessageBox.Show("Update DirectX Runtime Library (#55)", "DirectX Error");
+                dispResize = false;
             }
 
             return;
