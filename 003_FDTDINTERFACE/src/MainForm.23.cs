@@ -537,6 +537,14 @@ namespace FDTD_INTERFACE
                                 sr.Close();
                             }
                         }
+                        catch (System.FormatException efor)
+                        {
+                            System.Windows.Forms.MessageBox.Show("Reading file failed (#81)", "File Read Error");
+                            if (sr != null)
+                            {
+                                sr.Close();
+                            }
+                        }
                         finally
                         {
                             //ストリームをクローズ
