@@ -552,6 +552,14 @@ namespace FDTD_INTERFACE {
             }
         }
 
+        private static string scaleLengthText(string text, double factor) {
+            double value;
+            if (double.TryParse(text, out value)) {
+                return string.Format("{0:E}", value * factor);
+            }
+            return text;
+        }
+
         /// <summary>
         /// The length switch converts every geometry field from the previous unit. Unit 1 is
         /// multiplied by 1e3 and unit 2 by 1e6, so 1 is treated as millimetres and 2 as metres
@@ -571,52 +579,51 @@ namespace FDTD_INTERFACE {
                 if (prevUnitLength == 1) {
                     // changingSelectedItems is raised while the fields are rewritten, so
                     // TextChanged handlers that check it can tell that a programmatic conversion
-                    // is in progress. The fields are parsed with double.Parse, so a box with
-                    // non-numeric text throws here.
+                    // is in progress. A box whose text is not a number is left as it is.
                     changingSelectedItems = true;
-                    dxMaxLabel.Text = string.Format("{0:E}", double.Parse(dxMaxLabel.Text) * 1e+3);
-                    dxRefLabel.Text = string.Format("{0:E}", double.Parse(dxRefLabel.Text) * 1e+3);
-                    dyMaxLabel.Text = string.Format("{0:E}", double.Parse(dyMaxLabel.Text) * 1e+3);
-                    dyRefLabel.Text = string.Format("{0:E}", double.Parse(dyRefLabel.Text) * 1e+3);
-                    dzMaxLabel.Text = string.Format("{0:E}", double.Parse(dzMaxLabel.Text) * 1e+3);
-                    dzRefLabel.Text = string.Format("{0:E}", double.Parse(dzRefLabel.Text) * 1e+3);
-                    iniPointTextBox.Text = string.Format("{0:E}", double.Parse(iniPointTextBox.Text) * 1e+3);
-                    endPointTextBox.Text = string.Format("{0:E}", double.Parse(endPointTextBox.Text) * 1e+3);
-                    deltaTextBox.Text = string.Format("{0:E}", double.Parse(deltaTextBox.Text) * 1e+3);
-                    Surf2dTextBox.Text = string.Format("{0:E}", double.Parse(Surf2dTextBox.Text) * 1e+3);
-                    mppDTextBox.Text = string.Format("{0:E}", double.Parse(mppDTextBox.Text) * 1e+3);
-                    mppPTextBox.Text = string.Format("{0:E}", double.Parse(mppPTextBox.Text) * 1e+3);
-                    mppTTextBox.Text = string.Format("{0:E}", double.Parse(mppTTextBox.Text) * 1e+3);
-                    sourceXTextBox.Text = string.Format("{0:E}", double.Parse(sourceXTextBox.Text) * 1e+3);
-                    sourceYTextBox.Text = string.Format("{0:E}", double.Parse(sourceYTextBox.Text) * 1e+3);
-                    sourceZTextBox.Text = string.Format("{0:E}", double.Parse(sourceZTextBox.Text) * 1e+3);
-                    SurfTextBox.Text = string.Format("{0:E}", double.Parse(SurfTextBox.Text) * 1e+3);
-                    receiveXTextBox.Text = string.Format("{0:E}", double.Parse(receiveXTextBox.Text) * 1e+3);
-                    receiveYTextBox.Text = string.Format("{0:E}", double.Parse(receiveYTextBox.Text) * 1e+3);
-                    receiveZTextBox.Text = string.Format("{0:E}", double.Parse(receiveZTextBox.Text) * 1e+3);
+                    dxMaxLabel.Text = scaleLengthText(dxMaxLabel.Text, 1e+3);
+                    dxRefLabel.Text = scaleLengthText(dxRefLabel.Text, 1e+3);
+                    dyMaxLabel.Text = scaleLengthText(dyMaxLabel.Text, 1e+3);
+                    dyRefLabel.Text = scaleLengthText(dyRefLabel.Text, 1e+3);
+                    dzMaxLabel.Text = scaleLengthText(dzMaxLabel.Text, 1e+3);
+                    dzRefLabel.Text = scaleLengthText(dzRefLabel.Text, 1e+3);
+                    iniPointTextBox.Text = scaleLengthText(iniPointTextBox.Text, 1e+3);
+                    endPointTextBox.Text = scaleLengthText(endPointTextBox.Text, 1e+3);
+                    deltaTextBox.Text = scaleLengthText(deltaTextBox.Text, 1e+3);
+                    Surf2dTextBox.Text = scaleLengthText(Surf2dTextBox.Text, 1e+3);
+                    mppDTextBox.Text = scaleLengthText(mppDTextBox.Text, 1e+3);
+                    mppPTextBox.Text = scaleLengthText(mppPTextBox.Text, 1e+3);
+                    mppTTextBox.Text = scaleLengthText(mppTTextBox.Text, 1e+3);
+                    sourceXTextBox.Text = scaleLengthText(sourceXTextBox.Text, 1e+3);
+                    sourceYTextBox.Text = scaleLengthText(sourceYTextBox.Text, 1e+3);
+                    sourceZTextBox.Text = scaleLengthText(sourceZTextBox.Text, 1e+3);
+                    SurfTextBox.Text = scaleLengthText(SurfTextBox.Text, 1e+3);
+                    receiveXTextBox.Text = scaleLengthText(receiveXTextBox.Text, 1e+3);
+                    receiveYTextBox.Text = scaleLengthText(receiveYTextBox.Text, 1e+3);
+                    receiveZTextBox.Text = scaleLengthText(receiveZTextBox.Text, 1e+3);
                     changingSelectedItems = false;
                 } else if (prevUnitLength == 2) {
                     changingSelectedItems = true;
-                    dxMaxLabel.Text = string.Format("{0:E}", double.Parse(dxMaxLabel.Text) * 1e+6);
-                    dxRefLabel.Text = string.Format("{0:E}", double.Parse(dxRefLabel.Text) * 1e+6);
-                    dyMaxLabel.Text = string.Format("{0:E}", double.Parse(dyMaxLabel.Text) * 1e+6);
-                    dyRefLabel.Text = string.Format("{0:E}", double.Parse(dyRefLabel.Text) * 1e+6);
-                    dzMaxLabel.Text = string.Format("{0:E}", double.Parse(dzMaxLabel.Text) * 1e+6);
-                    dzRefLabel.Text = string.Format("{0:E}", double.Parse(dzRefLabel.Text) * 1e+6);
-                    iniPointTextBox.Text = string.Format("{0:E}", double.Parse(iniPointTextBox.Text) * 1e+6);
-                    endPointTextBox.Text = string.Format("{0:E}", double.Parse(endPointTextBox.Text) * 1e+6);
-                    deltaTextBox.Text = string.Format("{0:E}", double.Parse(deltaTextBox.Text) * 1e+6);
-                    Surf2dTextBox.Text = string.Format("{0:E}", double.Parse(Surf2dTextBox.Text) * 1e+6);
-                    mppDTextBox.Text = string.Format("{0:E}", double.Parse(mppDTextBox.Text) * 1e+6);
-                    mppPTextBox.Text = string.Format("{0:E}", double.Parse(mppPTextBox.Text) * 1e+6);
-                    mppTTextBox.Text = string.Format("{0:E}", double.Parse(mppTTextBox.Text) * 1e+6);
-                    sourceXTextBox.Text = string.Format("{0:E}", double.Parse(sourceXTextBox.Text) * 1e+6);
-                    sourceYTextBox.Text = string.Format("{0:E}", double.Parse(sourceYTextBox.Text) * 1e+6);
-                    sourceZTextBox.Text = string.Format("{0:E}", double.Parse(sourceZTextBox.Text) * 1e+6);
-                    SurfTextBox.Text = string.Format("{0:E}", double.Parse(SurfTextBox.Text) * 1e+6);
-                    receiveXTextBox.Text = string.Format("{0:E}", double.Parse(receiveXTextBox.Text) * 1e+6);
-                    receiveYTextBox.Text = string.Format("{0:E}", double.Parse(receiveYTextBox.Text) * 1e+6);
-                    receiveZTextBox.Text = string.Format("{0:E}", double.Parse(receiveZTextBox.Text) * 1e+6);
+                    dxMaxLabel.Text = scaleLengthText(dxMaxLabel.Text, 1e+6);
+                    dxRefLabel.Text = scaleLengthText(dxRefLabel.Text, 1e+6);
+                    dyMaxLabel.Text = scaleLengthText(dyMaxLabel.Text, 1e+6);
+                    dyRefLabel.Text = scaleLengthText(dyRefLabel.Text, 1e+6);
+                    dzMaxLabel.Text = scaleLengthText(dzMaxLabel.Text, 1e+6);
+                    dzRefLabel.Text = scaleLengthText(dzRefLabel.Text, 1e+6);
+                    iniPointTextBox.Text = scaleLengthText(iniPointTextBox.Text, 1e+6);
+                    endPointTextBox.Text = scaleLengthText(endPointTextBox.Text, 1e+6);
+                    deltaTextBox.Text = scaleLengthText(deltaTextBox.Text, 1e+6);
+                    Surf2dTextBox.Text = scaleLengthText(Surf2dTextBox.Text, 1e+6);
+                    mppDTextBox.Text = scaleLengthText(mppDTextBox.Text, 1e+6);
+                    mppPTextBox.Text = scaleLengthText(mppPTextBox.Text, 1e+6);
+                    mppTTextBox.Text = scaleLengthText(mppTTextBox.Text, 1e+6);
+                    sourceXTextBox.Text = scaleLengthText(sourceXTextBox.Text, 1e+6);
+                    sourceYTextBox.Text = scaleLengthText(sourceYTextBox.Text, 1e+6);
+                    sourceZTextBox.Text = scaleLengthText(sourceZTextBox.Text, 1e+6);
+                    SurfTextBox.Text = scaleLengthText(SurfTextBox.Text, 1e+6);
+                    receiveXTextBox.Text = scaleLengthText(receiveXTextBox.Text, 1e+6);
+                    receiveYTextBox.Text = scaleLengthText(receiveYTextBox.Text, 1e+6);
+                    receiveZTextBox.Text = scaleLengthText(receiveZTextBox.Text, 1e+6);
                     changingSelectedItems = false;
                 }
                 dxUnitLabel.Text = "[um]";
