@@ -257,7 +257,7 @@ namespace FDTD_INTERFACE
                                                                                 // 99999 is the "no fourth index" marker set before
                                                                                 // the vertex was read. Any real group 74 value
                                                                                 // replaces it.
-                                                                                if (VERTEX_level[3] == 99999)
+                                                                                if (VERTEX_level[3] == 99999 || VERTEX_level[3] == 0)
                                                                                 {
                                                                                     // Face indices from groups 71–74 are 1-based into
                                                                                     // pt_list. In DXF a negative index marks an
@@ -380,20 +380,24 @@ namespace FDTD_INTERFACE
                                                     // values carry over between references until
                                                     // overwritten.
                                                     tmpmatname = cString.Trim();
+                                                    if (ImportOpenWin.readUnderbar == true)
+                                                    {
+                                                        tmpmatname = tmpmatname.Substring(tmpmatname.IndexOf('_') + 1).Trim();
+                                                    }
                                                 }
                                                 else if (tString.Trim() == "10")
                                                 {
-                                                    // Offsets are always rounded with readDigit, with no
-                                                    // branch for 0.
-                                                    offsetx = Math.Round(double.Parse(cString.Trim()) * (Math.Pow(10, ImportOpenWin.readDigit - 1))) / (Math.Pow(10, ImportOpenWin.readDigit - 1));
+                                                    // Offsets are rounded with readDigit, except that 0
+                                                    // keeps them as read.
+                                                    offsetx = ImportOpenWin.readDigit == 0 ? double.Parse(cString.Trim()) : Math.Round(double.Parse(cString.Trim()) * (Math.Pow(10, ImportOpenWin.readDigit - 1))) / (Math.Pow(10, ImportOpenWin.readDigit - 1));
                                                 }
                                                 else if (tString.Trim() == "20")
                                                 {
-                                                    offsety = Math.Round(double.Parse(cString.Trim()) * (Math.Pow(10, ImportOpenWin.readDigit - 1))) / (Math.Pow(10, ImportOpenWin.readDigit - 1));
+                                                    offsety = ImportOpenWin.readDigit == 0 ? double.Parse(cString.Trim()) : Math.Round(double.Parse(cString.Trim()) * (Math.Pow(10, ImportOpenWin.readDigit - 1))) / (Math.Pow(10, ImportOpenWin.readDigit - 1));
                                                 }
                                                 else if (tString.Trim() == "30")
                                                 {
-                                                    offsetz = Math.Round(double.Parse(cString.Trim()) * (Math.Pow(10, ImportOpenWin.readDigit - 1))) / (Math.Pow(10, ImportOpenWin.readDigit - 1));
+                                                    offsetz = ImportOpenWin.readDigit == 0 ? double.Parse(cString.Trim()) : Math.Round(double.Parse(cString.Trim()) * (Math.Pow(10, ImportOpenWin.readDigit - 1))) / (Math.Pow(10, ImportOpenWin.readDigit - 1));
                                                 }
                                                 else if (tString.Trim() == "0")
                                                 {
@@ -417,10 +421,16 @@ namespace FDTD_INTERFACE
                                                     if (unitLength == 1)
                                                     {
                                                        // In mm mode the offset is divided by 1000. Example:
-                                                       // 2500 → 2.5. In m mode (2) no offset is added.
+                                                       // 2500 → 2.5. In m mode (2) it is added as read.
                                                        surfList.SelectRecSurf(i).pt0.x += offsetx / 1000; surfList.SelectRecSurf(i).pt1.x += offsetx / 1000; surfList.SelectRecSurf(i).pt2.x += offsetx / 1000; surfList.SelectRecSurf(i).pt3.x += offsetx / 1000;
                                                        surfList.SelectRecSurf(i).pt0.y += offsety / 1000; surfList.SelectRecSurf(i).pt1.y += offsety / 1000; surfList.SelectRecSurf(i).pt2.y += offsety / 1000; surfList.SelectRecSurf(i).pt3.y += offsety / 1000;
                                                        surfList.SelectRecSurf(i).pt0.z += offsetz / 1000; surfList.SelectRecSurf(i).pt1.z += offsetz / 1000; surfList.SelectRecSurf(i).pt2.z += offsetz / 1000; surfList.SelectRecSurf(i).pt3.z += offsetz / 1000;
+                                                    }
+                                                    if (unitLength == 2)
+                                                    {
+                                                       surfList.SelectRecSurf(i).pt0.x += offsetx; surfList.SelectRecSurf(i).pt1.x += offsetx; surfList.SelectRecSurf(i).pt2.x += offsetx; surfList.SelectRecSurf(i).pt3.x += offsetx;
+                                                       surfList.SelectRecSurf(i).pt0.y += offsety; surfList.SelectRecSurf(i).pt1.y += offsety; surfList.SelectRecSurf(i).pt2.y += offsety; surfList.SelectRecSurf(i).pt3.y += offsety;
+                                                       surfList.SelectRecSurf(i).pt0.z += offsetz; surfList.SelectRecSurf(i).pt1.z += offsetz; surfList.SelectRecSurf(i).pt2.z += offsetz; surfList.SelectRecSurf(i).pt3.z += offsetz;
                                                     }
                                                 }
                                             }
@@ -923,7 +933,7 @@ namespace FDTD_INTERFACE
                                                                 RecSurf newsurf = null;
                                                                 // A face with no group 74 repeats its third corner
                                                                 // as the fourth.
-                                                                if (VERTEX_level[3] == 99999)
+                                                                if (VERTEX_level[3] == 99999 || VERTEX_level[3] == 0)
                                                                 {
                                                                     // Abs removes the invisible-edge sign, and -1
                                                                     // converts the 1-based DXF index. Example: 71 = -1 →
@@ -1037,6 +1047,15 @@ namespace FDTD_INTERFACE
                                     statusLabel.Text = "Reading dxf file completed";
                                     renewCameraPostition();
                                     reopenDXFDisp();
+                                }
+                                catch (NullReferenceException)
+                                {
+                                    if (sr != null)
+                                    {
+                                        sr.Close();
+                                    }
+                                    statusInitialize();
+                                    MessageBox.Show("Reading dxf file failed (#7)", "File Read Error");
                                 }
                                 catch (EndOfStreamException)
                                 {
