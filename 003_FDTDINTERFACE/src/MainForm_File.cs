@@ -50,9 +50,8 @@ namespace FDTD_INTERFACE
 
                 String outNum = "";//メディア名を格納
 
-                // This locks the UI for the whole write. The same controls are unlocked after the
-                // using blocks. Any exception caught by the outer catches skips that restore, so
-                // the UI stays locked.
+                // This locks the UI for the whole write. The finally block at the end unlocks the
+                // same controls, also after an exception.
                 IsCalculating = true;
                 this.calcMenu.Enabled = false;
                 this.calcToolButton.Enabled = false;
@@ -805,14 +804,6 @@ namespace FDTD_INTERFACE
                 {
                     this.Text = " VA-FDTD INTERFACE" + " - " + currentFileNameTrim;
                 }
-                allControlEnabled(false);
-                // The abort flag is cleared so that the next write starts fresh.
-                IsAborting = false;
-                IsCalculating = false;
-                this.calcMenu.Enabled = true;
-                this.calcToolButton.Enabled = true;
-                this.calcExitMenu.Enabled = false;
-                this.calcExitToolButton.Enabled = false;
             }
             catch (NullReferenceException)
             {
@@ -825,6 +816,17 @@ namespace FDTD_INTERFACE
             catch (IOException)
             {
                 MessageBox.Show("Writing fds file failed (#42)", "Write File Error");
+            }
+            finally
+            {
+                allControlEnabled(false);
+                // The abort flag is cleared so that the next write starts fresh.
+                IsAborting = false;
+                IsCalculating = false;
+                this.calcMenu.Enabled = true;
+                this.calcToolButton.Enabled = true;
+                this.calcExitMenu.Enabled = false;
+                this.calcExitToolButton.Enabled = false;
             }
         }
 	}
