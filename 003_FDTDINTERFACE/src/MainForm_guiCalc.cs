@@ -105,11 +105,25 @@ namespace FDTD_INTERFACE{
 					}
 
 					//出力ファイル名を指定し、ファイルを開く
-					FileStream fdcFile = new FileStream(this.saveFileDialog2.FileName, FileMode.Create, FileAccess.Write);
+					FileStream fdcFile = null;
+					bool fdcAborted = false;
+					try
+					{
+						fdcFile = new FileStream(this.saveFileDialog2.FileName, FileMode.Create, FileAccess.Write);
+					}
+					catch (IOException)
+					{
+						MessageBox.Show("Writing fds file failed (#31)", "Write File Error");
+					}
+					catch (UnauthorizedAccessException)
+					{
+						MessageBox.Show("Writing fds file failed (#31)", "Write File Error");
+					}
 
 					// The reader expects every field as an 8-byte double, counts and indices
 					// included. The order of the writes below is the file layout. Skipping or
 					// adding a write shifts every later field.
+					if (fdcFile != null)
 					using (var wt = new BinaryWriter(fdcFile))
 					{
 						try
@@ -847,9 +861,8 @@ namespace FDTD_INTERFACE{
 								{
 									for (int i_tip = 0; i_tip < this.ix + 2; i_tip++)
 									{
-										// An abort only breaks out of the loops. The file keeps
-										// whatever spacing was written so far, and the status
-										// still reads completed.
+										// An abort breaks out of the loops, and the write is
+										// then abandoned once the loops have ended.
 										if (IsAborting) break;
 
 										for (int i_tef = 0; i_tef < this.kx + 2; i_tef++)
@@ -1076,6 +1089,10 @@ namespace FDTD_INTERFACE{
 								}
 							}
 
+							if (IsAborting)
+							{
+								throw new OperationCanceledException();
+							}
 							this.statusLabel.Text = "Writing fdc file completed";
 							// The bar is reset to zero after a successful write.
 							this.progressBar.Value = 0;	//	/100なら0 % 
@@ -1097,6 +1114,14 @@ namespace FDTD_INTERFACE{
 							MessageBox.Show("Writing fds file failed (#31)", "Write File Error");
 						}
 
+						catch (OperationCanceledException)
+						{
+							fdcAborted = true;
+							this.statusLabel.Text = "Writing fdc file aborted";
+							this.progressBar.Value = 0;
+							this.progressPercent.Text = "0 %";
+						}
+
 						catch (System.Exception)
 						{
 							// Every exception type not caught above lands here, including the
@@ -1111,6 +1136,11 @@ namespace FDTD_INTERFACE{
 								wt.Close();
 							}
 						}
+					}
+
+					if (fdcAborted)
+					{
+						File.Delete(this.saveFileDialog2.FileName);
 					}
 
 					//PMLチェックファイル出力
@@ -1213,9 +1243,9 @@ namespace FDTD_INTERFACE{
 					calcExitMenu.Enabled = false;		// calcExitMenu無効
 					calcExitToolButton.Enabled = false;	// calcExitToolButton無効
 
-					// The export is offered even after a failed or aborted write, and it receives
-					// the same file name.
-					if (MessageBox.Show("Export fds File?", "Export fds File", MessageBoxButtons.YesNo) == DialogResult.Yes)
+					// The export is offered even after a failed write, but not after an aborted
+					// one, and it receives the same file name.
+					if (!fdcAborted && MessageBox.Show("Export fds File?", "Export fds File", MessageBoxButtons.YesNo) == DialogResult.Yes)
 					{
 						shapeOutput(this.saveFileDialog2.FileName);
 					}
