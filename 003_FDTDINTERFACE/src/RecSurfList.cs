@@ -161,9 +161,18 @@ namespace FDTD_INTERFACE
             return -1;
         }
 
+        private RecSurf FirstIncluded(bool skipPML)
+        {
+            foreach (RecSurf rsf in recSurfList)
+            {
+                if (!rsf.matName.StartsWith("%") && !(skipPML && rsf.matName.StartsWith("PML"))) return rsf;
+            }
+            return recSurfList[0];
+        }
+
         /// <summary>
-        /// The seed is always entry 0, even when that entry is a PML or "%" surface that the loop
-        /// would skip, so such an entry can still set the bound.
+        /// The seed is the first entry the loop would keep, falling back to entry 0 when no entry
+        /// qualifies.
         /// </summary>
         public double minX
         {
@@ -173,7 +182,7 @@ namespace FDTD_INTERFACE
                 // real coordinate of zero.
                 if (recSurfList.Count > 0)
                 {
-                    double minXValue = this.SelectRecSurf(0).minX;
+                    double minXValue = FirstIncluded(true).minX;
                     foreach (RecSurf rsf in recSurfList)
                     {
                         if(!rsf.matName.StartsWith("PML") && ! rsf.matName.StartsWith("%") && rsf.minX < minXValue) minXValue = rsf.minX;
@@ -191,7 +200,7 @@ namespace FDTD_INTERFACE
             {
                 if (recSurfList.Count > 0)
                 {
-                    double maxXValue = this.SelectRecSurf(0).maxX;
+                    double maxXValue = FirstIncluded(true).maxX;
                     foreach (RecSurf rsf in recSurfList)
                     {
                         if (!rsf.matName.StartsWith("PML") && !rsf.matName.StartsWith("%") && rsf.maxX     > maxXValue) maxXValue = rsf.maxX;
@@ -208,7 +217,7 @@ namespace FDTD_INTERFACE
             {
                 if (recSurfList.Count > 0)
                 {
-                    double minYValue = SelectRecSurf(0).minY;
+                    double minYValue = FirstIncluded(true).minY;
                     foreach (RecSurf rsf in recSurfList)
                     {
                         if (!rsf.matName.StartsWith("PML") && !rsf.matName.StartsWith("%") && rsf.minY < minYValue) minYValue = rsf.minY;
@@ -225,7 +234,7 @@ namespace FDTD_INTERFACE
             {
                 if (recSurfList.Count > 0)
                 {
-                    double maxYValue = this.SelectRecSurf(0).maxY;
+                    double maxYValue = FirstIncluded(true).maxY;
                     foreach (RecSurf rsf in recSurfList)
                     {
                         if (!rsf.matName.StartsWith("PML") && !rsf.matName.StartsWith("%") && rsf.maxY > maxYValue) maxYValue = rsf.maxY;
@@ -242,7 +251,7 @@ namespace FDTD_INTERFACE
             {
                 if (recSurfList.Count > 0)
                 {
-                    double minZValue = this.SelectRecSurf(0).minZ;
+                    double minZValue = FirstIncluded(true).minZ;
                     foreach (RecSurf rsf in recSurfList)
                     {
                         if (!rsf.matName.StartsWith("PML") && !rsf.matName.StartsWith("%") && rsf.minZ < minZValue) minZValue = rsf.minZ;
@@ -259,7 +268,7 @@ namespace FDTD_INTERFACE
             {
                 if (recSurfList.Count > 0)
                 {
-                    double maxZValue = this.SelectRecSurf(0).maxZ;
+                    double maxZValue = FirstIncluded(true).maxZ;
                     foreach (RecSurf rsf in recSurfList)
                     {
                         if (!rsf.matName.StartsWith("PML") && !rsf.matName.StartsWith("%") && rsf.maxZ > maxZValue) maxZValue = rsf.maxZ;
@@ -281,7 +290,7 @@ namespace FDTD_INTERFACE
             {
                 if (recSurfList.Count > 0)
                 {
-                    double minXValue = this.SelectRecSurf(0).minX;
+                    double minXValue = FirstIncluded(false).minX;
                     foreach (RecSurf rsf in recSurfList)
                     {
                         if (!rsf.matName.StartsWith("%") && rsf.minX < minXValue) minXValue = rsf.minX;
@@ -300,7 +309,7 @@ namespace FDTD_INTERFACE
             {
                 if (recSurfList.Count > 0)
                 {
-                    double maxXValue = this.SelectRecSurf(0).maxX;
+                    double maxXValue = FirstIncluded(false).maxX;
                     foreach (RecSurf rsf in recSurfList)
                     {
                         if (!rsf.matName.StartsWith("%") && rsf.maxX > maxXValue) maxXValue = rsf.maxX;
@@ -317,7 +326,7 @@ namespace FDTD_INTERFACE
             {
                 if (recSurfList.Count > 0)
                 {
-                    double minYValue = SelectRecSurf(0).minY;
+                    double minYValue = FirstIncluded(false).minY;
                     foreach (RecSurf rsf in recSurfList)
                     {
                         if (!rsf.matName.StartsWith("%") && rsf.minY < minYValue) minYValue = rsf.minY;
@@ -334,7 +343,7 @@ namespace FDTD_INTERFACE
             {
                 if (recSurfList.Count > 0)
                 {
-                    double maxYValue = this.SelectRecSurf(0).maxY;
+                    double maxYValue = FirstIncluded(false).maxY;
                     foreach (RecSurf rsf in recSurfList)
                     {
                         if (!rsf.matName.StartsWith("%") && rsf.maxY > maxYValue) maxYValue = rsf.maxY;
@@ -351,7 +360,7 @@ namespace FDTD_INTERFACE
             {
                 if (recSurfList.Count > 0)
                 {
-                    double minZValue = this.SelectRecSurf(0).minZ;
+                    double minZValue = FirstIncluded(false).minZ;
                     foreach (RecSurf rsf in recSurfList)
                     {
                         if (!rsf.matName.StartsWith("%") && rsf.minZ < minZValue) minZValue = rsf.minZ;
@@ -368,7 +377,7 @@ namespace FDTD_INTERFACE
             {
                 if (recSurfList.Count > 0)
                 {
-                    double maxZValue = this.SelectRecSurf(0).maxZ;
+                    double maxZValue = FirstIncluded(false).maxZ;
                     foreach (RecSurf rsf in recSurfList)
                     {
                         if (!rsf.matName.StartsWith("%") && rsf.maxZ > maxZValue) maxZValue = rsf.maxZ;
