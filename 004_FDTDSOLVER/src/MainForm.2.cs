@@ -195,7 +195,7 @@ namespace FDTD_SOLVER
 							surfCount=(int)br.ReadDouble();
 							// Rows are stored from index 1, so at most 131070 entries fit within
 							// the 131072-row array with row 0 unused.
-							if (surfCount>131070){MessageBox.Show("Reading fdc file failed","surfCount overflow");IsAborting=true;}
+							if (surfCount>131070){MessageBox.Show("Reading fdc file failed","surfCount overflow");IsAborting=true;throw new System.FormatException();}
 							for (int sf=0; sf<surfCount; sf++){
 								surf[sf+1,0]=br.ReadDouble();				surf[sf+1,1]=br.ReadDouble();				surf[sf+1,2]=br.ReadDouble();				surf[sf+1,3]=br.ReadDouble();				surf[sf+1,4]=br.ReadDouble();				surf[sf+1,5]=br.ReadDouble();				surf[sf+1,6]=br.ReadDouble();	}
 
@@ -878,7 +878,7 @@ namespace FDTD_SOLVER
 											posX=-cellSize[1,1,0]/2.0e0;
 											for (int xa=1; xa<=ix-1; xa++){
 												posX+=cellSize[xa,1,0];
-												posY=-cellSize[1,1,1];
+												posY=-cellSize[1,1,1]/2.0e0;
 												for (int ya=1; ya<=jx-1; ya++){
 													posY+=cellSize[1,ya,1];
 													if (mat[xa,ya]!=0 && polyU4[(int)mat[xa,ya]]!=0.0e0){
