@@ -119,6 +119,8 @@ namespace FDTD_SOLVER
             string current_fdc_filename = currentFileName.Substring(0, iii) + ".fdc";
 
 
+            try
+            {
             using (FileStream binary_file_stream_fdc = new FileStream(current_fdc_filename, FileMode.Open, FileAccess.Read))
             {
                 using (BinaryReader binary_reader_fdc = new BinaryReader(binary_file_stream_fdc))
@@ -255,6 +257,15 @@ namespace FDTD_SOLVER
                         if (binary_reader_fdc != null) { binary_reader_fdc.Close(); }
                     }
                 }
+            }
+            }
+            catch (IOException)
+            {
+                MessageBox.Show("Reading fdc file failed", "Read File Error");
+            }
+            catch (UnauthorizedAccessException)
+            {
+                MessageBox.Show("Reading fdc file failed", "Read File Error");
             }
         }
 
