@@ -30,55 +30,55 @@ namespace FDTD_INTERFACE
 					// Held true while the texts are rewritten, so code that reads the flag can
 					// tell that the change comes from rescaling and not from the user.
 					changingSelectedItems = true;
-					// Each value is converted by round-tripping its displayed text. double.Parse
-					// throws if a box holds text that is not a number in the current culture.
+					// Each value is converted by round-tripping its displayed text. A box whose
+					// text is not a number in the current culture is left as it is.
 					// "{0:E}" keeps seven significant digits, so repeated switching can only
 					// round, never restore lost digits. For example, 2500 becomes "2.500000E+000".
-					dxMaxLabel.Text = String.Format("{0:E}", double.Parse(dxMaxLabel.Text) / 1000);
-					dxRefLabel.Text = String.Format("{0:E}", double.Parse(dxRefLabel.Text) / 1000);
-					dyMaxLabel.Text = String.Format("{0:E}", double.Parse(dyMaxLabel.Text) / 1000);
-					dyRefLabel.Text = String.Format("{0:E}", double.Parse(dyRefLabel.Text) / 1000);
-					dzMaxLabel.Text = String.Format("{0:E}", double.Parse(dzMaxLabel.Text) / 1000);
-					dzRefLabel.Text = String.Format("{0:E}", double.Parse(dzRefLabel.Text) / 1000);
-					iniPointTextBox.Text = String.Format("{0:E}", double.Parse(iniPointTextBox.Text) / 1000);
-					endPointTextBox.Text = String.Format("{0:E}", double.Parse(endPointTextBox.Text) / 1000);
-					deltaTextBox.Text = String.Format("{0:E}", double.Parse(deltaTextBox.Text) / 1000);
-					Surf2dTextBox.Text = String.Format("{0:E}", double.Parse(Surf2dTextBox.Text) / 1000);
-					mppDTextBox.Text = String.Format("{0:E}", double.Parse(mppDTextBox.Text) / 1000);
-					mppPTextBox.Text = String.Format("{0:E}", double.Parse(mppPTextBox.Text) / 1000);
-					mppTTextBox.Text = String.Format("{0:E}", double.Parse(mppTTextBox.Text) / 1000);
-					sourceXTextBox.Text = String.Format("{0:E}", double.Parse(sourceXTextBox.Text) / 1000);
-					sourceYTextBox.Text = String.Format("{0:E}", double.Parse(sourceYTextBox.Text) / 1000);
-					sourceZTextBox.Text = String.Format("{0:E}", double.Parse(sourceZTextBox.Text) / 1000);
-					SurfTextBox.Text = String.Format("{0:E}", double.Parse(SurfTextBox.Text) / 1000);
-					receiveXTextBox.Text = String.Format("{0:E}", double.Parse(receiveXTextBox.Text) / 1000);
-					receiveYTextBox.Text = String.Format("{0:E}", double.Parse(receiveYTextBox.Text) / 1000);
-					receiveZTextBox.Text = String.Format("{0:E}", double.Parse(receiveZTextBox.Text) / 1000);
+					dxMaxLabel.Text = scaleLengthText(dxMaxLabel.Text, 1e-3);
+					dxRefLabel.Text = scaleLengthText(dxRefLabel.Text, 1e-3);
+					dyMaxLabel.Text = scaleLengthText(dyMaxLabel.Text, 1e-3);
+					dyRefLabel.Text = scaleLengthText(dyRefLabel.Text, 1e-3);
+					dzMaxLabel.Text = scaleLengthText(dzMaxLabel.Text, 1e-3);
+					dzRefLabel.Text = scaleLengthText(dzRefLabel.Text, 1e-3);
+					iniPointTextBox.Text = scaleLengthText(iniPointTextBox.Text, 1e-3);
+					endPointTextBox.Text = scaleLengthText(endPointTextBox.Text, 1e-3);
+					deltaTextBox.Text = scaleLengthText(deltaTextBox.Text, 1e-3);
+					Surf2dTextBox.Text = scaleLengthText(Surf2dTextBox.Text, 1e-3);
+					mppDTextBox.Text = scaleLengthText(mppDTextBox.Text, 1e-3);
+					mppPTextBox.Text = scaleLengthText(mppPTextBox.Text, 1e-3);
+					mppTTextBox.Text = scaleLengthText(mppTTextBox.Text, 1e-3);
+					sourceXTextBox.Text = scaleLengthText(sourceXTextBox.Text, 1e-3);
+					sourceYTextBox.Text = scaleLengthText(sourceYTextBox.Text, 1e-3);
+					sourceZTextBox.Text = scaleLengthText(sourceZTextBox.Text, 1e-3);
+					SurfTextBox.Text = scaleLengthText(SurfTextBox.Text, 1e-3);
+					receiveXTextBox.Text = scaleLengthText(receiveXTextBox.Text, 1e-3);
+					receiveYTextBox.Text = scaleLengthText(receiveYTextBox.Text, 1e-3);
+					receiveZTextBox.Text = scaleLengthText(receiveZTextBox.Text, 1e-3);
 					changingSelectedItems = false;
 				}
 				else if (prevUnitLength == 2)
 				{
 					changingSelectedItems = true;
-					dxMaxLabel.Text = String.Format("{0:E}", double.Parse(dxMaxLabel.Text) * 1000);
-					dxRefLabel.Text = String.Format("{0:E}", double.Parse(dxRefLabel.Text) * 1000);
-					dyMaxLabel.Text = String.Format("{0:E}", double.Parse(dyMaxLabel.Text) * 1000);
-					dyRefLabel.Text = String.Format("{0:E}", double.Parse(dyRefLabel.Text) * 1000);
-					dzMaxLabel.Text = String.Format("{0:E}", double.Parse(dzMaxLabel.Text) * 1000);
-					dzRefLabel.Text = String.Format("{0:E}", double.Parse(dzRefLabel.Text) * 1000);
-					iniPointTextBox.Text = String.Format("{0:E}", double.Parse(iniPointTextBox.Text) * 1000);
-					endPointTextBox.Text = String.Format("{0:E}", double.Parse(endPointTextBox.Text) * 1000);
-					deltaTextBox.Text = String.Format("{0:E}", double.Parse(deltaTextBox.Text) * 1000);
-					Surf2dTextBox.Text = String.Format("{0:E}", double.Parse(Surf2dTextBox.Text) * 1000);
-					mppDTextBox.Text = String.Format("{0:E}", double.Parse(mppDTextBox.Text) * 1000);
-					mppPTextBox.Text = String.Format("{0:E}", double.Parse(mppPTextBox.Text) * 1000);
-					mppTTextBox.Text = String.Format("{0:E}", double.Parse(mppTTextBox.Text) * 1000);
-					sourceXTextBox.Text = String.Format("{0:E}", double.Parse(sourceXTextBox.Text) * 1000);
-					sourceYTextBox.Text = String.Format("{0:E}", double.Parse(sourceYTextBox.Text) * 1000);
-					sourceZTextBox.Text = String.Format("{0:E}", double.Parse(sourceZTextBox.Text) * 1000);
-					SurfTextBox.Text = String.Format("{0:E}", double.Parse(SurfTextBox.Text) * 1000);
-					receiveXTextBox.Text = String.Format("{0:E}", double.Parse(receiveXTextBox.Text) * 1000);
-					receiveYTextBox.Text = String.Format("{0:E}", double.Parse(receiveYTextBox.Text) * 1000);
-					receiveZTextBox.Text = String.Format("{0:E}", double.Parse(receiveZTextBox.Text) * 1000);
+					dxMaxLabel.Text = scaleLengthText(dxMaxLabel.Text, 1e+3);
+					dxRefLabel.Text = scaleLengthText(dxRefLabel.Text, 1e+3);
+					dyMaxLabel.Text = scaleLengthText(dyMaxLabel.Text, 1e+3);
+					dyRefLabel.Text = scaleLengthText(dyRefLabel.Text, 1e+3);
+					dzMaxLabel.Text = scaleLengthText(dzMaxLabel.Text, 1e+3);
+					dzRefLabel.Text = scaleLengthText(dzRefLabel.Text, 1e+3);
+					iniPointTextBox.Text = scaleLengthText(iniPointTextBox.Text, 1e+3);
+					endPointTextBox.Text = scaleLengthText(endPointTextBox.Text, 1e+3);
+					deltaTextBox.Text = scaleLengthText(deltaTextBox.Text, 1e+3);
+					Surf2dTextBox.Text = scaleLengthText(Surf2dTextBox.Text, 1e+3);
+					mppDTextBox.Text = scaleLengthText(mppDTextBox.Text, 1e+3);
+					mppPTextBox.Text = scaleLengthText(mppPTextBox.Text, 1e+3);
+					mppTTextBox.Text = scaleLengthText(mppTTextBox.Text, 1e+3);
+					sourceXTextBox.Text = scaleLengthText(sourceXTextBox.Text, 1e+3);
+					sourceYTextBox.Text = scaleLengthText(sourceYTextBox.Text, 1e+3);
+					sourceZTextBox.Text = scaleLengthText(sourceZTextBox.Text, 1e+3);
+					SurfTextBox.Text = scaleLengthText(SurfTextBox.Text, 1e+3);
+					receiveXTextBox.Text = scaleLengthText(receiveXTextBox.Text, 1e+3);
+					receiveYTextBox.Text = scaleLengthText(receiveYTextBox.Text, 1e+3);
+					receiveZTextBox.Text = scaleLengthText(receiveZTextBox.Text, 1e+3);
 					changingSelectedItems = false;
 				}
 				dxUnitLabel.Text = "[mm]";
@@ -199,51 +199,51 @@ namespace FDTD_INTERFACE
 				if (prevUnitLength == 0) 
 				{
 					changingSelectedItems = true;
-					dxMaxLabel.Text = String.Format("{0:E}", double.Parse(dxMaxLabel.Text) / 1000000);
-					dxRefLabel.Text = String.Format("{0:E}", double.Parse(dxRefLabel.Text) / 1000000);
-					dyMaxLabel.Text = String.Format("{0:E}", double.Parse(dyMaxLabel.Text) / 1000000);
-					dyRefLabel.Text = String.Format("{0:E}", double.Parse(dyRefLabel.Text) / 1000000);
-					dzMaxLabel.Text = String.Format("{0:E}", double.Parse(dzMaxLabel.Text) / 1000000);
-					dzRefLabel.Text = String.Format("{0:E}", double.Parse(dzRefLabel.Text) / 1000000);
-					iniPointTextBox.Text = String.Format("{0:E}", double.Parse(iniPointTextBox.Text) / 1000000);
-					endPointTextBox.Text = String.Format("{0:E}", double.Parse(endPointTextBox.Text) / 1000000);
-					deltaTextBox.Text = String.Format("{0:E}", double.Parse(deltaTextBox.Text) / 1000000);
-					Surf2dTextBox.Text = String.Format("{0:E}", double.Parse(Surf2dTextBox.Text) / 1000000);
-					mppDTextBox.Text = String.Format("{0:E}", double.Parse(mppDTextBox.Text) / 1000000);
-					mppPTextBox.Text = String.Format("{0:E}", double.Parse(mppPTextBox.Text) / 1000000);
-					mppTTextBox.Text = String.Format("{0:E}", double.Parse(mppTTextBox.Text) / 1000000);
-					sourceXTextBox.Text = String.Format("{0:E}", double.Parse(sourceXTextBox.Text) / 1000000);
-					sourceYTextBox.Text = String.Format("{0:E}", double.Parse(sourceYTextBox.Text) / 1000000);
-					sourceZTextBox.Text = String.Format("{0:E}", double.Parse(sourceZTextBox.Text) / 1000000);
-					SurfTextBox.Text = String.Format("{0:E}", double.Parse(SurfTextBox.Text) / 1000000);
-					receiveXTextBox.Text = String.Format("{0:E}", double.Parse(receiveXTextBox.Text) / 1000000);
-					receiveYTextBox.Text = String.Format("{0:E}", double.Parse(receiveYTextBox.Text) / 1000000);
-					receiveZTextBox.Text = String.Format("{0:E}", double.Parse(receiveZTextBox.Text) / 1000000);
+					dxMaxLabel.Text = scaleLengthText(dxMaxLabel.Text, 1e-6);
+					dxRefLabel.Text = scaleLengthText(dxRefLabel.Text, 1e-6);
+					dyMaxLabel.Text = scaleLengthText(dyMaxLabel.Text, 1e-6);
+					dyRefLabel.Text = scaleLengthText(dyRefLabel.Text, 1e-6);
+					dzMaxLabel.Text = scaleLengthText(dzMaxLabel.Text, 1e-6);
+					dzRefLabel.Text = scaleLengthText(dzRefLabel.Text, 1e-6);
+					iniPointTextBox.Text = scaleLengthText(iniPointTextBox.Text, 1e-6);
+					endPointTextBox.Text = scaleLengthText(endPointTextBox.Text, 1e-6);
+					deltaTextBox.Text = scaleLengthText(deltaTextBox.Text, 1e-6);
+					Surf2dTextBox.Text = scaleLengthText(Surf2dTextBox.Text, 1e-6);
+					mppDTextBox.Text = scaleLengthText(mppDTextBox.Text, 1e-6);
+					mppPTextBox.Text = scaleLengthText(mppPTextBox.Text, 1e-6);
+					mppTTextBox.Text = scaleLengthText(mppTTextBox.Text, 1e-6);
+					sourceXTextBox.Text = scaleLengthText(sourceXTextBox.Text, 1e-6);
+					sourceYTextBox.Text = scaleLengthText(sourceYTextBox.Text, 1e-6);
+					sourceZTextBox.Text = scaleLengthText(sourceZTextBox.Text, 1e-6);
+					SurfTextBox.Text = scaleLengthText(SurfTextBox.Text, 1e-6);
+					receiveXTextBox.Text = scaleLengthText(receiveXTextBox.Text, 1e-6);
+					receiveYTextBox.Text = scaleLengthText(receiveYTextBox.Text, 1e-6);
+					receiveZTextBox.Text = scaleLengthText(receiveZTextBox.Text, 1e-6);
 					changingSelectedItems = false;
 				}
 				else if (prevUnitLength == 1)
 				{
 					changingSelectedItems = true;
-					dxMaxLabel.Text = String.Format("{0:E}", double.Parse(dxMaxLabel.Text) / 1000);
-					dxRefLabel.Text = String.Format("{0:E}", double.Parse(dxRefLabel.Text) / 1000);
-					dyMaxLabel.Text = String.Format("{0:E}", double.Parse(dyMaxLabel.Text) / 1000);
-					dyRefLabel.Text = String.Format("{0:E}", double.Parse(dyRefLabel.Text) / 1000);
-					dzMaxLabel.Text = String.Format("{0:E}", double.Parse(dzMaxLabel.Text) / 1000);
-					dzRefLabel.Text = String.Format("{0:E}", double.Parse(dzRefLabel.Text) / 1000);
-					iniPointTextBox.Text = String.Format("{0:E}", double.Parse(iniPointTextBox.Text) / 1000);
-					endPointTextBox.Text = String.Format("{0:E}", double.Parse(endPointTextBox.Text) / 1000);
-					deltaTextBox.Text = String.Format("{0:E}", double.Parse(deltaTextBox.Text) / 1000);
-					Surf2dTextBox.Text = String.Format("{0:E}", double.Parse(Surf2dTextBox.Text) / 1000);
-					mppDTextBox.Text = String.Format("{0:E}", double.Parse(mppDTextBox.Text) / 1000);
-					mppPTextBox.Text = String.Format("{0:E}", double.Parse(mppPTextBox.Text) / 1000);
-					mppTTextBox.Text = String.Format("{0:E}", double.Parse(mppTTextBox.Text) / 1000);
-					sourceXTextBox.Text = String.Format("{0:E}", double.Parse(sourceXTextBox.Text) / 1000);
-					sourceYTextBox.Text = String.Format("{0:E}", double.Parse(sourceYTextBox.Text) / 1000);
-					sourceZTextBox.Text = String.Format("{0:E}", double.Parse(sourceZTextBox.Text) / 1000);
-					SurfTextBox.Text = String.Format("{0:E}", double.Parse(SurfTextBox.Text) / 1000);
-					receiveXTextBox.Text = String.Format("{0:E}", double.Parse(receiveXTextBox.Text) / 1000);
-					receiveYTextBox.Text = String.Format("{0:E}", double.Parse(receiveYTextBox.Text) / 1000);
-					receiveZTextBox.Text = String.Format("{0:E}", double.Parse(receiveZTextBox.Text) / 1000);
+					dxMaxLabel.Text = scaleLengthText(dxMaxLabel.Text, 1e-3);
+					dxRefLabel.Text = scaleLengthText(dxRefLabel.Text, 1e-3);
+					dyMaxLabel.Text = scaleLengthText(dyMaxLabel.Text, 1e-3);
+					dyRefLabel.Text = scaleLengthText(dyRefLabel.Text, 1e-3);
+					dzMaxLabel.Text = scaleLengthText(dzMaxLabel.Text, 1e-3);
+					dzRefLabel.Text = scaleLengthText(dzRefLabel.Text, 1e-3);
+					iniPointTextBox.Text = scaleLengthText(iniPointTextBox.Text, 1e-3);
+					endPointTextBox.Text = scaleLengthText(endPointTextBox.Text, 1e-3);
+					deltaTextBox.Text = scaleLengthText(deltaTextBox.Text, 1e-3);
+					Surf2dTextBox.Text = scaleLengthText(Surf2dTextBox.Text, 1e-3);
+					mppDTextBox.Text = scaleLengthText(mppDTextBox.Text, 1e-3);
+					mppPTextBox.Text = scaleLengthText(mppPTextBox.Text, 1e-3);
+					mppTTextBox.Text = scaleLengthText(mppTTextBox.Text, 1e-3);
+					sourceXTextBox.Text = scaleLengthText(sourceXTextBox.Text, 1e-3);
+					sourceYTextBox.Text = scaleLengthText(sourceYTextBox.Text, 1e-3);
+					sourceZTextBox.Text = scaleLengthText(sourceZTextBox.Text, 1e-3);
+					SurfTextBox.Text = scaleLengthText(SurfTextBox.Text, 1e-3);
+					receiveXTextBox.Text = scaleLengthText(receiveXTextBox.Text, 1e-3);
+					receiveYTextBox.Text = scaleLengthText(receiveYTextBox.Text, 1e-3);
+					receiveZTextBox.Text = scaleLengthText(receiveZTextBox.Text, 1e-3);
 					changingSelectedItems = false;
 				}
 				dxUnitLabel.Text = "[m]";
