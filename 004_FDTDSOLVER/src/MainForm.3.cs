@@ -415,13 +415,13 @@ namespace FDTD_SOLVER
                                     vint[n + 2, 2] = binaryReader4.ReadDouble();
                                 }
                                 surfCount = (int)binaryReader4.ReadDouble();
-                                // Setting IsAborting does not stop reading. The records below are
-                                // still read, and the flag only takes effect at the first
-                                // IsAborting check after setup.
+                                // Too many records for the array: reading stops here and the
+                                // FormatException handler below reports the failed read.
                                 if (surfCount > 131070)
                                 {
                                     MessageBox.Show("Reading fdc file failed", "surfCount overflow");
                                     IsAborting = true;
+                                    throw new FormatException();
                                 }
                                 for (int n = 0; n < surfCount; n++)
                                 {
