@@ -59,6 +59,27 @@ namespace FDTD.Tests
                 "" }, lines);
         }
 
+        // A pair whose .fds is missing is reported, and Check stays off until a whole pair is read.
+        [Fact]
+        public void Open_FdsMissing_ReportsAndTurnsCheckOff()
+        {
+            string dir = TempDir("chk");
+            string good = FdcFiles.Write2D(dir, "good", (i, j) => 0), bad = FdcFiles.Write2D(dir, "bad", (i, j) => 0);
+            File.Delete(Path.ChangeExtension(bad, ".fds"));
+            Sta.Run(() =>
+            {
+                using (var f = new MainForm())
+                {
+                    f.readData(good);
+                    Assert.True(Get<ToolStripMenuItem>(f, "startMenu").Enabled);
+                    Dialogs.AnswerMessage("Read File Error", DialogResult.OK);
+                    f.readData(bad);
+                    Assert.False(Get<ToolStripMenuItem>(f, "startMenu").Enabled);
+                }
+            });
+            Directory.Delete(dir, true);
+        }
+
         [Fact]
         public void Check3D_IndexOutsideModel_PrintsNothing()
         {

@@ -89,6 +89,24 @@ namespace FDTD.Tests
             Directory.Delete(Path.GetDirectoryName(path), true);
         }
 
+        // A DXF file that ends without its EOF pair is reported, and nothing of it is kept.
+        [Fact]
+        public void Import_DxfWithoutEof_ReportsAndKeepsNothing()
+        {
+            string path = WriteBox(".dxf");
+            File.WriteAllText(path, File.ReadAllText(path).Replace("0\nEOF\n", ""));
+            Sta.Run(() =>
+            {
+                using (var f = new MainForm())
+                {
+                    f.Show();
+                    Import(f, path, "0", false);
+                    Assert.Empty(Get<RecSurfList>(f, "surfList").recSurfList);
+                }
+            });
+            Directory.Delete(Path.GetDirectoryName(path), true);
+        }
+
         // What the lists and title show and the model values behind the boxes, for comparing two forms.
         static string Shown(MainForm f) => string.Join("\n", new[] { "SurfListListBox", "MatListListBox" }.SelectMany(n => Get<ListBox>(f, n).Items.Cast<object>())
             .Concat(Get<ComboBox>(f, "receiveComboBox").Items.Cast<object>())

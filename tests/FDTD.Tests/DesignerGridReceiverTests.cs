@@ -116,6 +116,16 @@ namespace FDTD.Tests
             Assert.Equal(new[] { "0 : 1000.000 <> 1200.000 : 100.000 (2) PML" }, afterAll);
         }
 
+        // A point past the last whole cell of the last segment still gets that segment's index.
+        [Fact]
+        public void SourceIndex_InTheLastSegmentsLeftover() => OnCube(f =>
+        {
+            Get<RadioButton>(f, "xGridRadioButton").Checked = true;
+            AddGrid(f, "0", "1000", "300");
+            Type(f, "sourceXTextBox", "950");
+            Assert.Equal("(4)", Get<Label>(f, "idrLabel").Text);
+        });
+
         [Fact]
         public void Receivers_AddDeleteAndDeleteAll()
         {

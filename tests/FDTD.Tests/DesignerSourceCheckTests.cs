@@ -107,17 +107,19 @@ namespace FDTD.Tests
         }
 
         // Units: switching length, time and frequency away and back gives the same values, and
-        // the model's own values (in m, s, Hz) never change.
+        // the model's own values (in m, s, Hz) never change; an empty length box stays empty.
         [Fact]
         public void Units_SwitchAndBack_RestoresValues()
         {
             string[] away = null, back = null, before = null;
+            string empty = null;
             Sta.Run(() =>
             {
                 using (var f = new MainForm())
                 {
                     Model(f);
                     Type(f, "sourceXTextBox", "5");
+                    Type(f, "receiveXTextBox", "");
                     Type(f, "sourceMulTextBox", "1"); Type(f, "sourceAtTextBox", "2000");
                     Fire(f, "sineButton_Click");
                     Func<string[]> read = () => new[] { Text(f, "sourceXTextBox"), Text(f, "dxMaxLabel"), Text(f, "dtTextBox"), Text(f, "dtRefLabel"),
@@ -127,16 +129,19 @@ namespace FDTD.Tests
                     Get<RadioButton>(f, "timeMicrosRadioButton").Checked = true;
                     Get<RadioButton>(f, "freqKHzRadioButton").Checked = true;
                     away = read();
+                    Get<RadioButton>(f, "lengthMicromRadioButton").Checked = true;
                     Get<RadioButton>(f, "lengthMmRadioButton").Checked = true;
                     Get<RadioButton>(f, "timeMsRadioButton").Checked = true;
                     Get<RadioButton>(f, "freqHzRadioButton").Checked = true;
                     back = read();
+                    empty = Text(f, "receiveXTextBox");
                 }
             });
             Assert.Equal(new[] { "5.000000E-003", "1.000000E-003", "1.000000E-001", "1.924501E-001", "2.000000E+000", "4.000000E+000" }, away.Take(6));
             for (int i = 0; i < 6; i++) Assert.Equal(double.Parse(before[i]), double.Parse(back[i]), 12);
             Assert.Equal(before.Skip(6), away.Skip(6));
             Assert.Equal(before.Skip(6), back.Skip(6));
+            Assert.Equal("", empty);
         }
     }
 }

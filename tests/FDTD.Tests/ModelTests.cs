@@ -31,6 +31,17 @@ namespace FDTD.Tests
             return rad;
         }
 
+        // The model's bounds leave out "%" surfaces and, without the p prefix, PML ones, also when such a surface comes first.
+        [Fact]
+        public void Bounds_LeaveOutPercentAndPmlSurfaces_AlsoTheFirst()
+        {
+            var list = new RecSurfList();
+            list.AddAbsRecSurfList(new RecSurf(P(-3, -3, 0), P(-2, -3, 0), P(-2, -2, 0), P(-3, -2, 0), 0, 0, "%hole"));
+            list.AddAbsRecSurfList(new RecSurf(P(-2, 0, 0), P(-1, 0, 0), P(-1, 1, 0), P(-2, 1, 0), 0, 0, "PML", 1));
+            list.AddAbsRecSurfList(new RecSurf(P(0, 0, 0), P(1, 0, 0), P(1, 1, 0), P(0, 1, 0), 0, 0, "m"));
+            Assert.Equal(new double[] { 0, 0, -2, 0 }, new[] { list.minX, list.minY, list.pminX, list.pminY });
+        }
+
         [Fact]
         public void SolidAngle_PMLBoxFaces_Give4PiInside0Outside2PiOnAFace()
         {
