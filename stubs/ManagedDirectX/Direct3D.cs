@@ -1,7 +1,7 @@
 // Stand-in for the Managed DirectX renderer (Microsoft.DirectX.Direct3D namespace). It draws
 // nothing: the drawing calls do nothing, the device is always usable, and the values the code
 // hands over (render states, transforms, vertices) are kept as given. It holds only what the
-// designer's 3D view (DispMain.cs, MainForm.22.cs) uses.
+// designer's 3D view (DispMain.cs, MainForm.FftAndViewer.cs) uses.
 using System;
 using System.Drawing;
 using System.Runtime.InteropServices;

@@ -1,5 +1,5 @@
 // Stand-in for the Managed DirectX renderer (Microsoft.DirectX namespace). It draws nothing;
-// it holds only what the designer's 3D view (DispMain.cs, MainForm.22.cs) uses.
+// it holds only what the designer's 3D view (DispMain.cs, MainForm.FftAndViewer.cs) uses.
 using System;
 
 namespace Microsoft.DirectX{

@@ -8,7 +8,7 @@ namespace FDTD.Tests
     {
         static Point3D P(double x, double y, double z) { return new Point3D(x, y, z); }
 
-        // The unit cube [0,1]^3 as AddPMLLayer (MainForm.17.cs) builds a box on the face rsf at z = 0
+        // The unit cube [0,1]^3 as AddPMLLayer (MainForm.Pml.cs) builds a box on the face rsf at z = 0
         // with outward normal +z, one layer of thickness 1: same constructor, same corner order.
         static RecSurf[] Cube()
         {
