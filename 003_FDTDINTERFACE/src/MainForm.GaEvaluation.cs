@@ -43,7 +43,7 @@ namespace FDTD_INTERFACE
                         {
                             // Wall-backed genes skip index 2, so slots 0,1,3,4,5,6 are passed and
                             // the gene at index 2 has no effect on this score.
-                            ZaldenorMCK(mckFreq[f], DcChild[0, j, i], DcChild[1, j, i],
+                            WallBackedMCK(mckFreq[f], DcChild[0, j, i], DcChild[1, j, i],
                                                 DcChild[3, j, i], DcChild[4, j, i], DcChild[5, j, i], DcChild[6, j, i],
                                                 out ap_mckAbs);
                             mckApproxAbs[f] = ap_mckAbs;
@@ -116,7 +116,7 @@ namespace FDTD_INTERFACE
                         {
                             for (f = 0; f < nfCount; f++)
                             {
-                                DortevelMCK(mckFreq[f], DcChild[0, j, i], DcChild[1, j, i], DcChild[0, j, i],
+                                TransmissionMCK(mckFreq[f], DcChild[0, j, i], DcChild[1, j, i], DcChild[0, j, i],
                                                        DcChild[2, j, i], DcChild[2, j, i],
                                                        DcChild[3, j, i], DcChild[3, j, i],
                                                        out ap_mckAbs, out ap_mckAbs2, out ap_mckTrn);
@@ -155,7 +155,7 @@ namespace FDTD_INTERFACE
                         {
                             for (f = 0; f < nfCount; f++)
                             {
-                                DortevelMCK(mckFreq[f], DcChild[0, j, i], DcChild[1, j, i],
+                                TransmissionMCK(mckFreq[f], DcChild[0, j, i], DcChild[1, j, i],
                                                        DcChild[2, j, i], DcChild[3, j, i],
                                                        DcChild[4, j, i], DcChild[5, j, i],
                                                        DcChild[6, j, i],
@@ -406,7 +406,7 @@ namespace FDTD_INTERFACE
                     m2v = m2v + Parent[gaBitLength + bitIndex, 0] * Math.Pow(2.0, i - 1);
                     // Symmetric decoding reuses the first mass gene for m3 and shares one gene
                     // each for the two dampers and the two springs. This mirrors the symmetric
-                    // DortevelMCK call in evaluation.
+                    // TransmissionMCK call in evaluation.
                     m3v = m3v + Parent[bitIndex, 0] * Math.Pow(2.0, i - 1);
                     c1a = c1a + Parent[gaBitLength * 2 + bitIndex, 0] * Math.Pow(2.0, i - 1);
                     c2a = c2a + Parent[gaBitLength * 2 + bitIndex, 0] * Math.Pow(2.0, i - 1);
@@ -437,9 +437,9 @@ namespace FDTD_INTERFACE
             for (f = 0; f < nfCount; f++)
             {
                 if (wallbackedRadioButton.Checked == true)
-                    ZaldenorMCK(mckFreq[f], m1v * DTm + mMin, m2v * DTm + mMin, c1a * DTc + cMin, c2a * DTc + cMin, k1a * DTk + kMin, k2a * DTk + kMin, out ap_mckAbs);
+                    WallBackedMCK(mckFreq[f], m1v * DTm + mMin, m2v * DTm + mMin, c1a * DTc + cMin, c2a * DTc + cMin, k1a * DTk + kMin, k2a * DTk + kMin, out ap_mckAbs);
                 else
-                    DortevelMCK(mckFreq[f],
+                    TransmissionMCK(mckFreq[f],
                                                        m1v * DTm + mMin, m2v * DTm + mMin,
                                                        m3v * DTm + mMin, c1a * DTc + cMin,
                                                        c2a * DTc + cMin, k1a * DTk + kMin,

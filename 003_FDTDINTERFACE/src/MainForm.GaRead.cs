@@ -349,7 +349,7 @@ namespace FDTD_INTERFACE
                             this.ps_mckApproxTrndB = new System.Drawing.Point[this.nfCount];
 
                             // Order is m1, m2, m3, c1, c2, k1, k2, matching the argument order
-                            // passed to DortevelMCK.
+                            // passed to TransmissionMCK.
                             double[] mckParams = new double[7];
 
 
@@ -362,7 +362,7 @@ namespace FDTD_INTERFACE
                                     double ApproxAbsTmp = 0.0;
                                     double ApproxAbs2Tmp = 0.0;
                                     double ApproxTrnTmp = 0.0;
-                                    this.DortevelMCK(this.mckFreq[k], mckParams[0], mckParams[1], mckParams[2], mckParams[3], mckParams[4], mckParams[5], mckParams[6], out ApproxAbsTmp, out ApproxAbs2Tmp, out ApproxTrnTmp);
+                                    this.TransmissionMCK(this.mckFreq[k], mckParams[0], mckParams[1], mckParams[2], mckParams[3], mckParams[4], mckParams[5], mckParams[6], out ApproxAbsTmp, out ApproxAbs2Tmp, out ApproxTrnTmp);
 
                                     this.mckApproxAbs[k] = ApproxAbsTmp;
                                     // Same conversion as the measured data. A non-positive model

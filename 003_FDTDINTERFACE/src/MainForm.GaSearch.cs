@@ -81,7 +81,7 @@ namespace FDTD_INTERFACE
                     for (nf = 0; nf < nfCount; nf++)
                     {
                         double tmpappabs;
-                        ZaldenorMCK(mckFreq[nf], tmpmck[0], tmpmck[1], tmpmck[2], tmpmck[3], tmpmck[4], tmpmck[5], out tmpappabs);
+                        WallBackedMCK(mckFreq[nf], tmpmck[0], tmpmck[1], tmpmck[2], tmpmck[3], tmpmck[4], tmpmck[5], out tmpappabs);
                         mckApproxAbs[nf] = tmpappabs;
 
                         if (tmpappabs > 0.0)
@@ -103,7 +103,7 @@ namespace FDTD_INTERFACE
                 double[] tmpmck = new double[7];
 
                 // The transmission model takes three masses, two dampers and two springs, in the
-                // same order as DortevelMCK's parameters.
+                // same order as TransmissionMCK's parameters.
                 if (double.TryParse(m1GATextBox.Text, out tmpmck[0]) && double.TryParse(m2GATextBox.Text, out tmpmck[1]) && double.TryParse(m3GATextBox.Text, out tmpmck[2]) && double.TryParse(c1GATextBox.Text, out tmpmck[3]) && double.TryParse(c2GATextBox.Text, out tmpmck[4]) && double.TryParse(k1GATextBox.Text, out tmpmck[5]) && double.TryParse(k2GATextBox.Text, out tmpmck[6]) && tmpmck[0] > 0 && tmpmck[1] > 0 && tmpmck[2] > 0 && tmpmck[3] >= 0 && tmpmck[4] >= 0 && tmpmck[5] > 0 && tmpmck[6] > 0)
                 {
                     for (nf = 0; nf < nfCount; nf++)
@@ -111,7 +111,7 @@ namespace FDTD_INTERFACE
                         double tmpappabs;
                         double tmpappabs2;
                         double tmpapptrn;
-                        DortevelMCK(mckFreq[nf], tmpmck[0], tmpmck[1], tmpmck[2], tmpmck[3], tmpmck[4], tmpmck[5], tmpmck[6], out tmpappabs, out tmpappabs2, out tmpapptrn);
+                        TransmissionMCK(mckFreq[nf], tmpmck[0], tmpmck[1], tmpmck[2], tmpmck[3], tmpmck[4], tmpmck[5], tmpmck[6], out tmpappabs, out tmpappabs2, out tmpapptrn);
                         mckApproxAbs[nf] = tmpappabs;
                         mckApproxAbs2[nf] = tmpappabs2;
                         mckApproxTrn[nf] = tmpapptrn;
@@ -348,7 +348,7 @@ namespace FDTD_INTERFACE
             Application.DoEvents();
         }
 
-        private void ZaldenorMCK(double freq, double m1, double m2, double c1, double c2, double k1, double k2, out double abs)
+        private void WallBackedMCK(double freq, double m1, double m2, double c1, double c2, double k1, double k2, out double abs)
         {
             double rho = 1.205;
             double c = 343.5;
@@ -372,7 +372,7 @@ namespace FDTD_INTERFACE
             abs = 1 - R.abs * R.abs;
         }
 
-        private void DortevelMCK(double freq, double m1, double m2, double m3, double c1, double c2, double k1, double k2, out double abs, out double abs2, out double trn)
+        private void TransmissionMCK(double freq, double m1, double m2, double m3, double c1, double c2, double k1, double k2, out double abs, out double abs2, out double trn)
         {
             double rho = 1.205;
             double c = 343.5;
@@ -756,7 +756,7 @@ namespace FDTD_INTERFACE
                         }
 
                         // In the seven-gene layout the blocks are three masses, two dampings and
-                        // two stiffnesses, matching DortevelMCK's argument order.
+                        // two stiffnesses, matching TransmissionMCK's argument order.
                         DcChild[0, j, i] = tmpbynarytomcka1 * DTm + mMin;
                         DcChild[1, j, i] = tmpbynarytomcka2 * DTm + mMin;
                         DcChild[2, j, i] = tmpbynarytomcka3 * DTm + mMin;

@@ -54,7 +54,7 @@ namespace FDTD.Tests
                     {
                         var a = wallBacked ? new object[] { hz, known[0], known[1], known[3], known[4], known[5], known[6], 0.0 }
                                            : new object[] { hz, known[0], known[1], known[2], known[3], known[4], known[5], known[6], 0.0, 0.0, 0.0 };
-                        Call(f, wallBacked ? "ZaldenorMCK" : "DortevelMCK", a);
+                        Call(f, wallBacked ? "WallBackedMCK" : "TransmissionMCK", a);
                         return string.Join(",", a.Skip(wallBacked ? 7 : 8).Select(v => ((double)v).ToString("R")).Prepend(hz.ToString()));
                     });
                     File.WriteAllLines(csv, new[] { "f,abs,abs2,trn" }.Concat(rows));
