@@ -284,20 +284,20 @@ namespace FDTD_SOLVER
                     // The output base name is the chosen file name up to its last dot. A name with
                     // no dot gives -1 and Substring throws. Every derived output file below
                     // repeats the same cut.
-                    int num41 = saveFileDialog1.FileName.LastIndexOf('.');
-                    string path22 = saveFileDialog1.FileName.Substring(0, num41) + ".out";
+                    int dotIndex = saveFileDialog1.FileName.LastIndexOf('.');
+                    string logPath = saveFileDialog1.FileName.Substring(0, dotIndex) + ".out";
                     // The .out log stays open for the whole run and gets a timestamp at each
                     // phase, so the gaps between entries show where the time went.
-                    using (TextWriter textWriter2 = File.CreateText(path22))
+                    using (TextWriter logWriter = File.CreateText(logPath))
                     {
-                        textWriter2.WriteLine("VA-FDTD SOLVER 3D");
-                        textWriter2.WriteLine("Process           start     : " + DateTime.Now.ToString());
-                        int num42 = currentFileName.LastIndexOf('.');
-                        string path23 = currentFileName.Substring(0, num42) + ".fdc";
+                        logWriter.WriteLine("VA-FDTD SOLVER 3D");
+                        logWriter.WriteLine("Process           start     : " + DateTime.Now.ToString());
+                        int fdcDot = currentFileName.LastIndexOf('.');
+                        string fdcPath = currentFileName.Substring(0, fdcDot) + ".fdc";
                         // A missing or locked .fdc is not caught inside this method. Only the read
                         // errors listed after the inner try block become an abort.
-                        using (FileStream output4 = new FileStream(path23, System.IO.FileMode.Open, System.IO.FileAccess.Read))
-                        using (BinaryReader binaryReader4 = new BinaryReader(output4))
+                        using (FileStream fdcFile = new FileStream(fdcPath, System.IO.FileMode.Open, System.IO.FileAccess.Read))
+                        using (BinaryReader fdcReader = new BinaryReader(fdcFile))
                         {
                             try
                             {
@@ -306,31 +306,31 @@ namespace FDTD_SOLVER
                                 // truncated by the int cast. The read order below is the file
                                 // layout and must be kept. The first double and the two after a6l
                                 // are skipped.
-                                binaryReader4.ReadDouble();
-                                ix = (int)binaryReader4.ReadDouble();
-                                jx = (int)binaryReader4.ReadDouble();
-                                kx = (int)binaryReader4.ReadDouble();
-                                tx = (int)binaryReader4.ReadDouble();
-                                a1r = binaryReader4.ReadDouble();
-                                a1l = binaryReader4.ReadDouble();
-                                a2r = binaryReader4.ReadDouble();
-                                a2l = binaryReader4.ReadDouble();
-                                a3r = binaryReader4.ReadDouble();
-                                a3l = binaryReader4.ReadDouble();
-                                a4r = binaryReader4.ReadDouble();
-                                a4l = binaryReader4.ReadDouble();
-                                a5r = binaryReader4.ReadDouble();
-                                a5l = binaryReader4.ReadDouble();
-                                a6r = binaryReader4.ReadDouble();
-                                a6l = binaryReader4.ReadDouble();
-                                binaryReader4.ReadDouble();
-                                binaryReader4.ReadDouble();
-                                dmin = (int)binaryReader4.ReadDouble();
-                                dmax = (int)binaryReader4.ReadDouble();
-                                option1 = (int)binaryReader4.ReadDouble();
-                                option2 = (int)binaryReader4.ReadDouble();
-                                option3 = (int)binaryReader4.ReadDouble();
-                                tdr = (int)binaryReader4.ReadDouble();
+                                fdcReader.ReadDouble();
+                                ix = (int)fdcReader.ReadDouble();
+                                jx = (int)fdcReader.ReadDouble();
+                                kx = (int)fdcReader.ReadDouble();
+                                tx = (int)fdcReader.ReadDouble();
+                                a1r = fdcReader.ReadDouble();
+                                a1l = fdcReader.ReadDouble();
+                                a2r = fdcReader.ReadDouble();
+                                a2l = fdcReader.ReadDouble();
+                                a3r = fdcReader.ReadDouble();
+                                a3l = fdcReader.ReadDouble();
+                                a4r = fdcReader.ReadDouble();
+                                a4l = fdcReader.ReadDouble();
+                                a5r = fdcReader.ReadDouble();
+                                a5l = fdcReader.ReadDouble();
+                                a6r = fdcReader.ReadDouble();
+                                a6l = fdcReader.ReadDouble();
+                                fdcReader.ReadDouble();
+                                fdcReader.ReadDouble();
+                                dmin = (int)fdcReader.ReadDouble();
+                                dmax = (int)fdcReader.ReadDouble();
+                                option1 = (int)fdcReader.ReadDouble();
+                                option2 = (int)fdcReader.ReadDouble();
+                                option3 = (int)fdcReader.ReadDouble();
+                                tdr = (int)fdcReader.ReadDouble();
                                 double sum = 0.0;
                                 // Only the first tdr samples come from the file; the rest of the
                                 // source is zero. sourceSum holds the running total, which stays
@@ -342,7 +342,7 @@ namespace FDTD_SOLVER
                                 {
                                     if (n < tdr)
                                     {
-                                        source[n] = binaryReader4.ReadDouble();
+                                        source[n] = fdcReader.ReadDouble();
                                         sum += source[n];
                                         sourceSum[n] = sum;
                                     }
@@ -352,69 +352,69 @@ namespace FDTD_SOLVER
                                         sourceSum[n] = sum;
                                     }
                                 }
-                                receiverCount = (int)binaryReader4.ReadDouble();
+                                receiverCount = (int)fdcReader.ReadDouble();
                                 for (int n = 0; n < receiverCount; n++)
                                 {
-                                    receiverId[n] = (int)binaryReader4.ReadDouble();
-                                    receiverI[n] = (int)binaryReader4.ReadDouble();
-                                    receiverJ[n] = (int)binaryReader4.ReadDouble();
-                                    receiverK[n] = (int)binaryReader4.ReadDouble();
+                                    receiverId[n] = (int)fdcReader.ReadDouble();
+                                    receiverI[n] = (int)fdcReader.ReadDouble();
+                                    receiverJ[n] = (int)fdcReader.ReadDouble();
+                                    receiverK[n] = (int)fdcReader.ReadDouble();
                                 }
-                                planeCount = (int)binaryReader4.ReadDouble();
+                                planeCount = (int)fdcReader.ReadDouble();
                                 for (int n = 0; n < planeCount; n++)
                                 {
-                                    planeAxis[n] = (int)binaryReader4.ReadDouble();
-                                    planeIndex[n] = (int)binaryReader4.ReadDouble();
+                                    planeAxis[n] = (int)fdcReader.ReadDouble();
+                                    planeIndex[n] = (int)fdcReader.ReadDouble();
                                 }
-                                outputMode = (int)binaryReader4.ReadDouble();
-                                outputInterval = (int)binaryReader4.ReadDouble();
-                                vtkInterval = (int)binaryReader4.ReadDouble();
-                                deformScale = binaryReader4.ReadDouble();
-                                mediumCount = (int)binaryReader4.ReadDouble();
+                                outputMode = (int)fdcReader.ReadDouble();
+                                outputInterval = (int)fdcReader.ReadDouble();
+                                vtkInterval = (int)fdcReader.ReadDouble();
+                                deformScale = fdcReader.ReadDouble();
+                                mediumCount = (int)fdcReader.ReadDouble();
                                 // Each material record is 23 doubles: 19 medium values, three vib
                                 // values and the vifs factor. They are stored at index m + 1 so
                                 // that index 0 stays reserved for type 0.
                                 for (int m = 0; m < mediumCount; m++)
                                 {
-                                    medium0[m + 1] = binaryReader4.ReadDouble();
-                                    medium1[m + 1] = binaryReader4.ReadDouble();
-                                    medium2[m + 1] = binaryReader4.ReadDouble();
-                                    medium3[m + 1] = binaryReader4.ReadDouble();
-                                    medium4[m + 1] = binaryReader4.ReadDouble();
-                                    medium5[m + 1] = binaryReader4.ReadDouble();
-                                    medium6[m + 1] = binaryReader4.ReadDouble();
-                                    medium7[m + 1] = binaryReader4.ReadDouble();
-                                    medium8[m + 1] = binaryReader4.ReadDouble();
-                                    medium9[m + 1] = binaryReader4.ReadDouble();
-                                    medium10[m + 1] = binaryReader4.ReadDouble();
-                                    medium11[m + 1] = binaryReader4.ReadDouble();
-                                    medium12[m + 1] = binaryReader4.ReadDouble();
-                                    medium13[m + 1] = binaryReader4.ReadDouble();
-                                    medium14[m + 1] = binaryReader4.ReadDouble();
-                                    medium15[m + 1] = binaryReader4.ReadDouble();
-                                    medium16[m + 1] = binaryReader4.ReadDouble();
-                                    medium17[m + 1] = binaryReader4.ReadDouble();
-                                    medium18[m + 1] = binaryReader4.ReadDouble();
-                                    vib[m + 1, 0] = binaryReader4.ReadDouble();
-                                    vib[m + 1, 1] = binaryReader4.ReadDouble();
-                                    vib[m + 1, 2] = binaryReader4.ReadDouble();
-                                    vifs[m + 1] = (int)binaryReader4.ReadDouble();
+                                    medium0[m + 1] = fdcReader.ReadDouble();
+                                    medium1[m + 1] = fdcReader.ReadDouble();
+                                    medium2[m + 1] = fdcReader.ReadDouble();
+                                    medium3[m + 1] = fdcReader.ReadDouble();
+                                    medium4[m + 1] = fdcReader.ReadDouble();
+                                    medium5[m + 1] = fdcReader.ReadDouble();
+                                    medium6[m + 1] = fdcReader.ReadDouble();
+                                    medium7[m + 1] = fdcReader.ReadDouble();
+                                    medium8[m + 1] = fdcReader.ReadDouble();
+                                    medium9[m + 1] = fdcReader.ReadDouble();
+                                    medium10[m + 1] = fdcReader.ReadDouble();
+                                    medium11[m + 1] = fdcReader.ReadDouble();
+                                    medium12[m + 1] = fdcReader.ReadDouble();
+                                    medium13[m + 1] = fdcReader.ReadDouble();
+                                    medium14[m + 1] = fdcReader.ReadDouble();
+                                    medium15[m + 1] = fdcReader.ReadDouble();
+                                    medium16[m + 1] = fdcReader.ReadDouble();
+                                    medium17[m + 1] = fdcReader.ReadDouble();
+                                    medium18[m + 1] = fdcReader.ReadDouble();
+                                    vib[m + 1, 0] = fdcReader.ReadDouble();
+                                    vib[m + 1, 1] = fdcReader.ReadDouble();
+                                    vib[m + 1, 2] = fdcReader.ReadDouble();
+                                    vifs[m + 1] = (int)fdcReader.ReadDouble();
                                 }
-                                surfaceCount = (int)binaryReader4.ReadDouble();
+                                surfaceCount = (int)fdcReader.ReadDouble();
                                 // Each surface record is 9 doubles, stored at row n + 2.
                                 for (int n = 0; n < surfaceCount; n++)
                                 {
-                                    vifr[n + 2, 0] = binaryReader4.ReadDouble();
-                                    vifr[n + 2, 1] = binaryReader4.ReadDouble();
-                                    vifr[n + 2, 2] = binaryReader4.ReadDouble();
-                                    vilo[n + 2, 0] = binaryReader4.ReadDouble();
-                                    vilo[n + 2, 1] = binaryReader4.ReadDouble();
-                                    vilo[n + 2, 2] = binaryReader4.ReadDouble();
-                                    vint[n + 2, 0] = binaryReader4.ReadDouble();
-                                    vint[n + 2, 1] = binaryReader4.ReadDouble();
-                                    vint[n + 2, 2] = binaryReader4.ReadDouble();
+                                    vifr[n + 2, 0] = fdcReader.ReadDouble();
+                                    vifr[n + 2, 1] = fdcReader.ReadDouble();
+                                    vifr[n + 2, 2] = fdcReader.ReadDouble();
+                                    vilo[n + 2, 0] = fdcReader.ReadDouble();
+                                    vilo[n + 2, 1] = fdcReader.ReadDouble();
+                                    vilo[n + 2, 2] = fdcReader.ReadDouble();
+                                    vint[n + 2, 0] = fdcReader.ReadDouble();
+                                    vint[n + 2, 1] = fdcReader.ReadDouble();
+                                    vint[n + 2, 2] = fdcReader.ReadDouble();
                                 }
-                                surfCount = (int)binaryReader4.ReadDouble();
+                                surfCount = (int)fdcReader.ReadDouble();
                                 // Too many records for the array: reading stops here and the
                                 // FormatException handler below reports the failed read.
                                 if (surfCount > 131070)
@@ -425,16 +425,16 @@ namespace FDTD_SOLVER
                                 }
                                 for (int n = 0; n < surfCount; n++)
                                 {
-                                    video[n + 1, 0] = binaryReader4.ReadDouble();
-                                    video[n + 1, 1] = binaryReader4.ReadDouble();
-                                    video[n + 1, 2] = binaryReader4.ReadDouble();
-                                    video[n + 1, 3] = binaryReader4.ReadDouble();
-                                    video[n + 1, 4] = binaryReader4.ReadDouble();
-                                    video[n + 1, 5] = binaryReader4.ReadDouble();
-                                    video[n + 1, 6] = binaryReader4.ReadDouble();
+                                    video[n + 1, 0] = fdcReader.ReadDouble();
+                                    video[n + 1, 1] = fdcReader.ReadDouble();
+                                    video[n + 1, 2] = fdcReader.ReadDouble();
+                                    video[n + 1, 3] = fdcReader.ReadDouble();
+                                    video[n + 1, 4] = fdcReader.ReadDouble();
+                                    video[n + 1, 5] = fdcReader.ReadDouble();
+                                    video[n + 1, 6] = fdcReader.ReadDouble();
                                 }
-                                lengthFDS = (int)binaryReader4.ReadDouble();
-                                dl = binaryReader4.ReadDouble();
+                                lengthFDS = (int)fdcReader.ReadDouble();
+                                dl = fdcReader.ReadDouble();
                                 // Cell sizes are stored for every cell including the halo, three
                                 // doubles each, with k varying fastest. The file must hold
                                 // (ix+2)(jx+2)(kx+2)×3 doubles here.
@@ -444,9 +444,9 @@ namespace FDTD_SOLVER
                                     {
                                         for (int k = 0; k <= kx + 1; k++)
                                         {
-                                            cellSize[i, j, k, 0] = binaryReader4.ReadDouble();
-                                            cellSize[i, j, k, 1] = binaryReader4.ReadDouble();
-                                            cellSize[i, j, k, 2] = binaryReader4.ReadDouble();
+                                            cellSize[i, j, k, 0] = fdcReader.ReadDouble();
+                                            cellSize[i, j, k, 1] = fdcReader.ReadDouble();
+                                            cellSize[i, j, k, 2] = fdcReader.ReadDouble();
                                         }
                                     }
                                 }
@@ -506,10 +506,10 @@ namespace FDTD_SOLVER
                         vint[1, 2] = 1.0;
                         try
                         {
-                            int num103 = currentFileName.LastIndexOf('.');
-                            string path24 = currentFileName.Substring(0, num103) + ".fds";
-                            using (FileStream output5 = new FileStream(path24, System.IO.FileMode.Open, System.IO.FileAccess.Read))
-                            using (BinaryReader binaryReader5 = new BinaryReader(output5))
+                            int fdsDot = currentFileName.LastIndexOf('.');
+                            string fdsPath = currentFileName.Substring(0, fdsDot) + ".fds";
+                            using (FileStream fdsFile = new FileStream(fdsPath, System.IO.FileMode.Open, System.IO.FileAccess.Read))
+                            using (BinaryReader fdsReader = new BinaryReader(fdsFile))
                             {
                                 try
                                 {
@@ -527,20 +527,20 @@ namespace FDTD_SOLVER
                                         ci = (int)((double)(n - 1) / (double)((jx + 1) * (kx + 1)));
                                         Math.DivRem((int)((double)(n - 1) / (double)(kx + 1)), jx + 1, out cj);
                                         Math.DivRem(n - 1, kx + 1, out ck);
-                                        type[ci, cj, ck] = binaryReader5.ReadInt16();
-                                        vibType[ci, cj, ck] = binaryReader5.ReadInt16();
-                                        typeP[ci, cj, ck, 0] = binaryReader5.ReadInt16();
-                                        typeP[ci, cj, ck, 1] = binaryReader5.ReadInt16();
-                                        typeP[ci, cj, ck, 2] = binaryReader5.ReadInt16();
-                                        vironP[ci, cj, ck, 0] = binaryReader5.ReadInt16();
-                                        vironP[ci, cj, ck, 1] = binaryReader5.ReadInt16();
-                                        vironP[ci, cj, ck, 2] = binaryReader5.ReadInt16();
-                                        Vx[ci, cj, ck, 0] = binaryReader5.ReadInt16();
-                                        Vx[ci, cj, ck, 1] = binaryReader5.ReadInt16();
-                                        Vx[ci, cj, ck, 2] = binaryReader5.ReadInt16();
-                                        Vy[ci, cj, ck, 0] = binaryReader5.ReadInt16();
-                                        Vy[ci, cj, ck, 1] = binaryReader5.ReadInt16();
-                                        Vy[ci, cj, ck, 2] = binaryReader5.ReadInt16();
+                                        type[ci, cj, ck] = fdsReader.ReadInt16();
+                                        vibType[ci, cj, ck] = fdsReader.ReadInt16();
+                                        typeP[ci, cj, ck, 0] = fdsReader.ReadInt16();
+                                        typeP[ci, cj, ck, 1] = fdsReader.ReadInt16();
+                                        typeP[ci, cj, ck, 2] = fdsReader.ReadInt16();
+                                        vironP[ci, cj, ck, 0] = fdsReader.ReadInt16();
+                                        vironP[ci, cj, ck, 1] = fdsReader.ReadInt16();
+                                        vironP[ci, cj, ck, 2] = fdsReader.ReadInt16();
+                                        Vx[ci, cj, ck, 0] = fdsReader.ReadInt16();
+                                        Vx[ci, cj, ck, 1] = fdsReader.ReadInt16();
+                                        Vx[ci, cj, ck, 2] = fdsReader.ReadInt16();
+                                        Vy[ci, cj, ck, 0] = fdsReader.ReadInt16();
+                                        Vy[ci, cj, ck, 1] = fdsReader.ReadInt16();
+                                        Vy[ci, cj, ck, 2] = fdsReader.ReadInt16();
                                     }
                                 }
                                 catch (NullReferenceException)
@@ -612,18 +612,18 @@ namespace FDTD_SOLVER
                         // plane files, and 2 only the ParaView VTK files.
                         if (outputMode == 0 || outputMode == 1)
                         {
-                            int num111 = saveFileDialog1.FileName.LastIndexOf('.');
+                            int srcDot = saveFileDialog1.FileName.LastIndexOf('.');
                             // The _source file holds the tdr source samples as raw doubles, with
                             // no count or header.
-                            string path25 = saveFileDialog1.FileName.Substring(0, num111) + "_source";
-                            using (FileStream output6 = new FileStream(path25, System.IO.FileMode.Create, System.IO.FileAccess.Write))
-                            using (BinaryWriter binaryWriter4 = new BinaryWriter(output6))
+                            string srcPath = saveFileDialog1.FileName.Substring(0, srcDot) + "_source";
+                            using (FileStream sourceFile = new FileStream(srcPath, System.IO.FileMode.Create, System.IO.FileAccess.Write))
+                            using (BinaryWriter sourceWriter = new BinaryWriter(sourceFile))
                             {
                                 try
                                 {
                                     for (int n = 0; n < tdr; n++)
                                     {
-                                        binaryWriter4.Write(source[n]);
+                                        sourceWriter.Write(source[n]);
                                     }
                                 }
                                 catch (NullReferenceException)
@@ -637,59 +637,59 @@ namespace FDTD_SOLVER
                             // vifs factor of each receiver's cell, planeCount and the plane axes;
                             // and finally the ix, jx and kx cell widths along each axis. Plane
                             // indices are not written.
-                            using (FileStream output7 = new FileStream(saveFileDialog1.FileName, System.IO.FileMode.Create, System.IO.FileAccess.Write))
-                            using (BinaryWriter binaryWriter5 = new BinaryWriter(output7))
+                            using (FileStream outputFile = new FileStream(saveFileDialog1.FileName, System.IO.FileMode.Create, System.IO.FileAccess.Write))
+                            using (BinaryWriter outputWriter = new BinaryWriter(outputFile))
                             {
                                 try
                                 {
-                                    binaryWriter5.Write(dl);
-                                    binaryWriter5.Write((double)ix);
-                                    binaryWriter5.Write((double)jx);
-                                    binaryWriter5.Write((double)kx);
-                                    binaryWriter5.Write((double)tx);
-                                    binaryWriter5.Write((double)outputInterval);
-                                    binaryWriter5.Write(a1r);
-                                    binaryWriter5.Write(a1l);
-                                    binaryWriter5.Write(a2r);
-                                    binaryWriter5.Write(a2l);
-                                    binaryWriter5.Write(a3r);
-                                    binaryWriter5.Write(a3l);
-                                    binaryWriter5.Write(a4r);
-                                    binaryWriter5.Write(a4l);
-                                    binaryWriter5.Write(a5r);
-                                    binaryWriter5.Write(a5l);
-                                    binaryWriter5.Write(a6r);
-                                    binaryWriter5.Write(a6l);
-                                    binaryWriter5.Write((double)receiverCount);
+                                    outputWriter.Write(dl);
+                                    outputWriter.Write((double)ix);
+                                    outputWriter.Write((double)jx);
+                                    outputWriter.Write((double)kx);
+                                    outputWriter.Write((double)tx);
+                                    outputWriter.Write((double)outputInterval);
+                                    outputWriter.Write(a1r);
+                                    outputWriter.Write(a1l);
+                                    outputWriter.Write(a2r);
+                                    outputWriter.Write(a2l);
+                                    outputWriter.Write(a3r);
+                                    outputWriter.Write(a3l);
+                                    outputWriter.Write(a4r);
+                                    outputWriter.Write(a4l);
+                                    outputWriter.Write(a5r);
+                                    outputWriter.Write(a5l);
+                                    outputWriter.Write(a6r);
+                                    outputWriter.Write(a6l);
+                                    outputWriter.Write((double)receiverCount);
                                     for (int n = 0; n < receiverCount; n++)
                                     {
-                                        binaryWriter5.Write((double)receiverId[n]);
+                                        outputWriter.Write((double)receiverId[n]);
                                     }
                                     for (int n = 0; n < receiverCount; n++)
                                     {
                                         // The receiver's cell type selects its vifs factor, so
                                         // receiver indices must lie within the halo-padded grid.
-                                        binaryWriter5.Write((double)vifs[(int)type[receiverI[n], receiverJ[n], receiverK[n]]]);
+                                        outputWriter.Write((double)vifs[(int)type[receiverI[n], receiverJ[n], receiverK[n]]]);
                                     }
-                                    binaryWriter5.Write((double)planeCount);
+                                    outputWriter.Write((double)planeCount);
                                     for (int n = 0; n < planeCount; n++)
                                     {
-                                        binaryWriter5.Write((double)planeAxis[n]);
+                                        outputWriter.Write((double)planeAxis[n]);
                                     }
                                     // Widths are taken from the first row and column only, so the
                                     // grid is treated as rectilinear: every cell in an x-slab is
                                     // taken to share the width of cell (i, 1, 1).
                                     for (int i = 1; i <= ix; i++)
                                     {
-                                        binaryWriter5.Write(cellSize[i, 1, 1, 0]);
+                                        outputWriter.Write(cellSize[i, 1, 1, 0]);
                                     }
                                     for (int j = 1; j <= jx; j++)
                                     {
-                                        binaryWriter5.Write(cellSize[1, j, 1, 1]);
+                                        outputWriter.Write(cellSize[1, j, 1, 1]);
                                     }
                                     for (int k = 1; k <= kx; k++)
                                     {
-                                        binaryWriter5.Write(cellSize[1, 1, k, 2]);
+                                        outputWriter.Write(cellSize[1, 1, k, 2]);
                                     }
                                 }
                                 catch (NullReferenceException)
@@ -703,9 +703,9 @@ namespace FDTD_SOLVER
                             // series. After a full run, file n holds tx doubles, one per step.
                             for (int n = 0; n < receiverCount; n++)
                             {
-                                int num117 = saveFileDialog1.FileName.LastIndexOf('.');
-                                string path26 = saveFileDialog1.FileName.Substring(0, num117) + "_rpt" + n;
-                                using (new FileStream(path26, System.IO.FileMode.Create, System.IO.FileAccess.Write))
+                                int rptDot = saveFileDialog1.FileName.LastIndexOf('.');
+                                string rptPath = saveFileDialog1.FileName.Substring(0, rptDot) + "_rpt" + n;
+                                using (new FileStream(rptPath, System.IO.FileMode.Create, System.IO.FileAccess.Write))
                                 {
                                 }
                             }
@@ -726,7 +726,7 @@ namespace FDTD_SOLVER
                                 }
                             }
                             Application.DoEvents();
-                            textWriter2.WriteLine("Preprocess for ParaView out : " + DateTime.Now.ToString());
+                            logWriter.WriteLine("Preprocess for ParaView out : " + DateTime.Now.ToString());
                             // xx[i] is the position of the face between cells i and i+1, measured
                             // from a4r, and points 0..ix use it directly. Example: a4r = 0 with
                             // widths 0.1, 0.1, 0.2 gives xx = 0, 0.1, 0.2, 0.4.
@@ -746,7 +746,7 @@ namespace FDTD_SOLVER
                                 zz[k] = zz[k - 1] + cellSize[1, 1, k, 2];
                             }
                             Application.DoEvents();
-                            textWriter2.WriteLine("ParaView-solid cell  count  : " + DateTime.Now.ToString());
+                            logWriter.WriteLine("ParaView-solid cell  count  : " + DateTime.Now.ToString());
                             // Cells and points are counted in one pass and recorded in a second,
                             // so the tables can be sized exactly. Both passes must use the same
                             // predicate and loop order, or the fill overruns the table.
@@ -765,7 +765,7 @@ namespace FDTD_SOLVER
                                 }
                             }
                             Application.DoEvents();
-                            textWriter2.WriteLine("ParaView-solid point count  : " + DateTime.Now.ToString());
+                            logWriter.WriteLine("ParaView-solid point count  : " + DateTime.Now.ToString());
                             solidPointCount = 0;
                             for (int i = 0; i <= ix; i++)
                             {
@@ -792,7 +792,7 @@ namespace FDTD_SOLVER
                         solidCells = new int[solidCellCount, 8];
                         if (outputMode == 0 || outputMode == 2)
                         {
-                            textWriter2.WriteLine("ParaView-solid point index  : " + DateTime.Now.ToString());
+                            logWriter.WriteLine("ParaView-solid point index  : " + DateTime.Now.ToString());
                             int solidPointIndex = 0;
                             for (int i = 0; i <= ix; i++)
                             {
@@ -815,7 +815,7 @@ namespace FDTD_SOLVER
                             progressBarAll.Maximum = ix;
                             progressBarAll.Value = 0;
                             progressLabelAll.Text = "Solid";
-                            textWriter2.WriteLine("ParaView-solid point assoc. : " + DateTime.Now.ToString());
+                            logWriter.WriteLine("ParaView-solid point assoc. : " + DateTime.Now.ToString());
                             int solidCellIndex = 0;
                             for (int i = 1; i <= ix; i++)
                             {
@@ -837,7 +837,7 @@ namespace FDTD_SOLVER
                                     break;
                                 }
                             }
-                            textWriter2.WriteLine("ParaView-fluid cell  count  : " + DateTime.Now.ToString());
+                            logWriter.WriteLine("ParaView-fluid cell  count  : " + DateTime.Now.ToString());
                             fluidCellCount = 0;
                             for (int i = 1; i <= ix; i++)
                             {
@@ -853,7 +853,7 @@ namespace FDTD_SOLVER
                                 }
                             }
                             Application.DoEvents();
-                            textWriter2.WriteLine("ParaView-fluid point count  : " + DateTime.Now.ToString());
+                            logWriter.WriteLine("ParaView-fluid point count  : " + DateTime.Now.ToString());
                             fluidPointCount = 0;
                             for (int i = 0; i <= ix; i++)
                             {
@@ -875,7 +875,7 @@ namespace FDTD_SOLVER
                         fluidCellPos = new int[fluidCellCount, 3];
                         if (outputMode == 0 || outputMode == 2)
                         {
-                            textWriter2.WriteLine("ParaView-fluid point index  : " + DateTime.Now.ToString());
+                            logWriter.WriteLine("ParaView-fluid point index  : " + DateTime.Now.ToString());
                             int fluidPointIndex = 0;
                             for (int i = 0; i <= ix; i++)
                             {
@@ -898,7 +898,7 @@ namespace FDTD_SOLVER
                             progressBarAll.Maximum = ix;
                             progressBarAll.Value = 0;
                             progressLabelAll.Text = "Fluid";
-                            textWriter2.WriteLine("ParaView-fluid point assoc. : " + DateTime.Now.ToString());
+                            logWriter.WriteLine("ParaView-fluid point assoc. : " + DateTime.Now.ToString());
                             int fluidCellIndex = 0;
                             for (int i = 1; i <= ix; i++)
                             {
@@ -928,7 +928,7 @@ namespace FDTD_SOLVER
                             // fluidCellPos is filled in the same loop order and with the same test
                             // as fluidCells, so entry n of both describes the same cell. The
                             // pressure block of the fluid VTK file relies on this.
-                            textWriter2.WriteLine("ParaView-fluid cell  index  : " + DateTime.Now.ToString());
+                            logWriter.WriteLine("ParaView-fluid cell  index  : " + DateTime.Now.ToString());
                             fluidCellIndex = 0;
                             for (int i = 1; i <= ix; i++)
                             {
@@ -947,7 +947,7 @@ namespace FDTD_SOLVER
                                 }
                             }
                             Application.DoEvents();
-                            textWriter2.WriteLine("ParaView-solid/fluid judge  : " + DateTime.Now.ToString());
+                            logWriter.WriteLine("ParaView-solid/fluid judge  : " + DateTime.Now.ToString());
                             // solidFace[i, j, k, 0] marks the x-face between cells i and i+1 as
                             // touching solid. At the outer faces (i = 0 and i = ix), only the
                             // interior neighbour is tested, so halo cells do not count.
@@ -1045,10 +1045,10 @@ namespace FDTD_SOLVER
                         progressLabelAll.Text = "Start";
                         // Timing starts here, so the elapsed and predicted times cover only the
                         // step loop, not reading or VTK preprocessing.
-                        DateTime dateTime3 = DateTime.Now;
-                        double num120 = (double)tx;
-                        textWriter2.WriteLine("Preprocess        completed : " + DateTime.Now.ToString());
-                        textWriter2.WriteLine("Calculation       start     : " + DateTime.Now.ToString());
+                        DateTime startTime = DateTime.Now;
+                        double allSteps = (double)tx;
+                        logWriter.WriteLine("Preprocess        completed : " + DateTime.Now.ToString());
+                        logWriter.WriteLine("Calculation       start     : " + DateTime.Now.ToString());
                         // Within each step the order is: velocities x, y, z; tnorm_update_3D;
                         // receiver output and displacement; the three shear updates; then the
                         // store calls. Later calls receive arrays the earlier ones were given, so
@@ -1085,12 +1085,12 @@ namespace FDTD_SOLVER
                             {
                                 for (int n = 0; n < receiverCount; n++)
                                 {
-                                    int num125 = saveFileDialog1.FileName.LastIndexOf('.');
-                                    string path27 = saveFileDialog1.FileName.Substring(0, num125) + "_rpt" + n;
-                                    using (FileStream output9 = new FileStream(path27, System.IO.FileMode.Append, System.IO.FileAccess.Write))
-                                    using (BinaryWriter binaryWriter6 = new BinaryWriter(output9))
+                                    int rptDot = saveFileDialog1.FileName.LastIndexOf('.');
+                                    string rptPath = saveFileDialog1.FileName.Substring(0, rptDot) + "_rpt" + n;
+                                    using (FileStream rptFile = new FileStream(rptPath, System.IO.FileMode.Append, System.IO.FileAccess.Write))
+                                    using (BinaryWriter rptWriter = new BinaryWriter(rptFile))
                                     {
-                                        binaryWriter6.Write(receiverValue[n + 1]);
+                                        rptWriter.Write(receiverValue[n + 1]);
                                     }
                                 }
                             }
@@ -1177,15 +1177,15 @@ namespace FDTD_SOLVER
                                 {
                                     for (int plane = 0; plane < planeCount; plane++)
                                     {
-                                        int num138 = saveFileDialog1.FileName.LastIndexOf('.');
-                                        string planeBase = saveFileDialog1.FileName.Substring(0, num138);
+                                        int outDot = saveFileDialog1.FileName.LastIndexOf('.');
+                                        string planeBase = saveFileDialog1.FileName.Substring(0, outDot);
                                         // Step numbers are padded to 8 digits so the snapshot
                                         // files sort by step; plane 0 at step 250 gives
                                         // _p_0_00000250.
                                         string pressurePath = planeBase + "_p_" + plane + "_" + step.ToString("D8");
                                         string velocityPath = planeBase + "_u_" + plane + "_" + step.ToString("D8");
-                                        using (FileStream output10 = new FileStream(pressurePath, System.IO.FileMode.Create, System.IO.FileAccess.Write))
-                                        using (BinaryWriter binaryWriter7 = new BinaryWriter(output10))
+                                        using (FileStream pressureFile = new FileStream(pressurePath, System.IO.FileMode.Create, System.IO.FileAccess.Write))
+                                        using (BinaryWriter pressureWriter = new BinaryWriter(pressureFile))
                                         {
                                             if (planeAxis[plane] == 0)
                                             {
@@ -1201,11 +1201,11 @@ namespace FDTD_SOLVER
                                                         // Axis values other than 0..2 produce an empty file.
                                                         if (medium7[(int)type[pi, pj, pk]] == 0.0 && type[pi, pj, pk] != 0)
                                                         {
-                                                            binaryWriter7.Write(pressure[pi, pj, pk]);
+                                                            pressureWriter.Write(pressure[pi, pj, pk]);
                                                         }
                                                         else
                                                         {
-                                                            binaryWriter7.Write(1E+30);
+                                                            pressureWriter.Write(1E+30);
                                                         }
                                                     }
                                                 }
@@ -1219,11 +1219,11 @@ namespace FDTD_SOLVER
                                                     {
                                                         if (medium7[(int)type[pi, pj, pk]] == 0.0 && type[pi, pj, pk] != 0)
                                                         {
-                                                            binaryWriter7.Write(pressure[pi, pj, pk]);
+                                                            pressureWriter.Write(pressure[pi, pj, pk]);
                                                         }
                                                         else
                                                         {
-                                                            binaryWriter7.Write(1E+30);
+                                                            pressureWriter.Write(1E+30);
                                                         }
                                                     }
                                                 }
@@ -1237,18 +1237,18 @@ namespace FDTD_SOLVER
                                                     {
                                                         if (medium7[(int)type[pi, pj, pk]] == 0.0 && type[pi, pj, pk] != 0)
                                                         {
-                                                            binaryWriter7.Write(pressure[pi, pj, pk]);
+                                                            pressureWriter.Write(pressure[pi, pj, pk]);
                                                         }
                                                         else
                                                         {
-                                                            binaryWriter7.Write(1E+30);
+                                                            pressureWriter.Write(1E+30);
                                                         }
                                                     }
                                                 }
                                             }
                                         }
-                                        using (FileStream output11 = new FileStream(velocityPath, System.IO.FileMode.Create, System.IO.FileAccess.Write))
-                                        using (BinaryWriter binaryWriter8 = new BinaryWriter(output11))
+                                        using (FileStream velocityFile = new FileStream(velocityPath, System.IO.FileMode.Create, System.IO.FileAccess.Write))
+                                        using (BinaryWriter velocityWriter = new BinaryWriter(velocityFile))
                                         {
                                             if (planeAxis[plane] == 0)
                                             {
@@ -1270,10 +1270,10 @@ namespace FDTD_SOLVER
                                                         posZ += cellSize[pi, 1, pk, 2];
                                                         if (type[pi, pj, pk] != 0 && medium7[(int)type[pi, pj, pk]] != 0.0)
                                                         {
-                                                            binaryWriter8.Write(posY + a5r);
-                                                            binaryWriter8.Write(posZ + a6r);
-                                                            binaryWriter8.Write(velocityOut[pi, pj, pk, 1]);
-                                                            binaryWriter8.Write(velocityOut[pi, pj, pk, 2]);
+                                                            velocityWriter.Write(posY + a5r);
+                                                            velocityWriter.Write(posZ + a6r);
+                                                            velocityWriter.Write(velocityOut[pi, pj, pk, 1]);
+                                                            velocityWriter.Write(velocityOut[pi, pj, pk, 2]);
                                                         }
                                                     }
                                                 }
@@ -1291,10 +1291,10 @@ namespace FDTD_SOLVER
                                                         posZ += cellSize[1, pj, pk, 2];
                                                         if (type[pi, pj, pk] != 0 && medium7[(int)type[pi, pj, pk]] != 0.0)
                                                         {
-                                                            binaryWriter8.Write(posX + a4r);
-                                                            binaryWriter8.Write(posZ + a6r);
-                                                            binaryWriter8.Write(velocityOut[pi, pj, pk, 0]);
-                                                            binaryWriter8.Write(velocityOut[pi, pj, pk, 2]);
+                                                            velocityWriter.Write(posX + a4r);
+                                                            velocityWriter.Write(posZ + a6r);
+                                                            velocityWriter.Write(velocityOut[pi, pj, pk, 0]);
+                                                            velocityWriter.Write(velocityOut[pi, pj, pk, 2]);
                                                         }
                                                     }
                                                 }
@@ -1312,10 +1312,10 @@ namespace FDTD_SOLVER
                                                         posY += cellSize[1, pj, pk, 1];
                                                         if (type[pi, pj, pk] != 0 && medium7[(int)type[pi, pj, pk]] != 0.0)
                                                         {
-                                                            binaryWriter8.Write(posX + a4r);
-                                                            binaryWriter8.Write(posY + a5r);
-                                                            binaryWriter8.Write(velocityOut[pi, pj, pk, 0]);
-                                                            binaryWriter8.Write(velocityOut[pi, pj, pk, 1]);
+                                                            velocityWriter.Write(posX + a4r);
+                                                            velocityWriter.Write(posY + a5r);
+                                                            velocityWriter.Write(velocityOut[pi, pj, pk, 0]);
+                                                            velocityWriter.Write(velocityOut[pi, pj, pk, 1]);
                                                         }
                                                     }
                                                 }
@@ -1377,20 +1377,20 @@ namespace FDTD_SOLVER
                                             }
                                         }
                                     }
-                                    int num163 = saveFileDialog1.FileName.LastIndexOf('.');
-                                    string text2 = saveFileDialog1.FileName.Substring(0, num163);
+                                    int sepIndex = saveFileDialog1.FileName.LastIndexOf('.');
+                                    string stem = saveFileDialog1.FileName.Substring(0, sepIndex);
                                     // Splits the base into a directory, with its trailing
                                     // separator, and a file name. With no separator the directory
                                     // part is empty and the files go to the working directory.
-                                    num163 = text2.LastIndexOf(Path.DirectorySeparatorChar);
-                                    string text3 = text2.Substring(0, num163 + 1);
-                                    text2 = text2.Substring(num163 + 1, text2.Length - num163 - 1);
+                                    sepIndex = stem.LastIndexOf(Path.DirectorySeparatorChar);
+                                    string dirPart = stem.Substring(0, sepIndex + 1);
+                                    stem = stem.Substring(sepIndex + 1, stem.Length - sepIndex - 1);
                                     // This is a frame number, not a step: step 300 with
                                     // vtkInterval 100 gives 00000003.
                                     string stamp = (step / vtkInterval).ToString("D8");
 
-                                    string solidName = "pv_" + text2 + "_u_" + stamp;
-                                    string solidPath = text3 + solidName + ".vtk";
+                                    string solidName = "pv_" + stem + "_u_" + stamp;
+                                    string solidPath = dirPart + solidName + ".vtk";
                                     // The solid file carries the deformed coordinates and no cell
                                     // data. The fluid file below uses the undeformed grid and adds
                                     // pressure per cell.
@@ -1404,8 +1404,8 @@ namespace FDTD_SOLVER
                                         }
                                     }, solidCells, solidCellCount);
 
-                                    string fluidName = "pv_" + text2 + "_p_" + stamp;
-                                    string fluidPath = text3 + fluidName + ".vtk";
+                                    string fluidName = "pv_" + stem + "_p_" + stamp;
+                                    string fluidPath = dirPart + fluidName + ".vtk";
                                     WriteVtkGrid(fluidPath, fluidName + "_p.vtk", fluidPointCount, writer =>
                                     {
                                         for (int n = 0; n < fluidPointCount; n++)
@@ -1452,20 +1452,20 @@ namespace FDTD_SOLVER
                                 progressLabelAll.Text = string.Format("{0:0} %", percent);
                                 Text = string.Format("{0:0} %", percent) + " VA-FDTD SOLVER - " + currentFileNameTrim;
                                 DateTime now = DateTime.Now;
-                                TimeSpan value3 = now - dateTime3;
-                                int num122 = (int)value3.TotalSeconds;
-                                timeAllLabel.Text = sec2date(num122);
-                                double num121 = step;
+                                TimeSpan elapsed = now - startTime;
+                                int elapsedSeconds = (int)elapsed.TotalSeconds;
+                                timeAllLabel.Text = sec2date(elapsedSeconds);
+                                double doneSteps = step;
                                 // The predicted total is elapsed time divided by the steps done,
                                 // times tx, in seconds.
-                                int num123 = (int)(value3.TotalSeconds / num121 * num120);
-                                predictedTimeLabel.Text = sec2date(num123);
+                                int predictedSeconds = (int)(elapsed.TotalSeconds / doneSteps * allSteps);
+                                predictedTimeLabel.Text = sec2date(predictedSeconds);
                                 // The finish time is the loop start plus the predicted total. The
                                 // string from sec2date must be a form TimeSpan.Parse accepts, or
                                 // this throws FormatException, which is not caught here.
-                                DateTime dateTime4 = dateTime3.Add(TimeSpan.Parse(sec2date(num123)));
-                                finishDateLabel.Text = dateTime4.ToString();
-                                textWriter2.WriteLine("Calculation {0,3} % completed : " + DateTime.Now.ToString(), percent);
+                                DateTime finishTime = startTime.Add(TimeSpan.Parse(sec2date(predictedSeconds)));
+                                finishDateLabel.Text = finishTime.ToString();
+                                logWriter.WriteLine("Calculation {0,3} % completed : " + DateTime.Now.ToString(), percent);
                             }
                             Application.DoEvents();
                             if (IsAborting || !Created)
@@ -1474,7 +1474,7 @@ namespace FDTD_SOLVER
                             }
                         }
                         // Written also when the loop stopped early.
-                        textWriter2.WriteLine("Process           completed : " + DateTime.Now.ToString());
+                        logWriter.WriteLine("Process           completed : " + DateTime.Now.ToString());
                     }
                 }
                 catch (OutOfMemoryException)
