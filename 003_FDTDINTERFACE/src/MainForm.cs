@@ -20,9 +20,9 @@ namespace FDTD_INTERFACE
 		private double err = 1e-10;			// angle resolution
 		private double everr = 1e-5;			// the rate of error of angle in the case that angle is slightly far from 90deg
 		private double jderr = 0.5;			// the rate of error of electrical conductivity and magnetic conductivity
-		private byte unitLength = 1;			// 0=[m] 1=[mm] 2=[micro meter]
-		private byte unitTime = 1;			// 0=[s] 1=[ms] 2=[ns]
-		private byte unitFreq = 1;			// 0=[Hz] 1=[kHz] 2=[MHz] 3=[GHz]
+		private byte unitLength = 1;			// 0=[micro meter] 1=[mm] 2=[m]
+		private byte unitTime = 1;			// 0=[us] 1=[ms] 2=[s]
+		private byte unitFreq = 1;			// 1=[Hz] 2=[kHz] 3=[MHz]
 		private byte prevUnitLength = 1;
 		private byte prevUnitTime = 1;
 		private byte prevUnitFreq = 1;
@@ -482,11 +482,11 @@ namespace FDTD_INTERFACE
 
 					if (surfList.SelectRecSurf(i).boundCon == 10)
 					{
-						// The stored panel lengths are scaled to the selected length unit, which
-						// implies they are stored in micrometres. For example, a stored mck1 of
-						// 500 shows as 5.000000E+005 in [m] and 5.000000E+002 in [mm]. Any
-						// unitLength other than 0, 1 or 2 leaves these boxes unchanged.
-						if (unitLength == 0)           // [m]
+						// The panel lengths are stored in metres and scaled to the selected length
+						// unit. For example, a stored mck1 of 5e-4 shows as 5.000000E+002 in
+						// [micro meter] and 5.000000E-001 in [mm]. Any unitLength other than 0, 1
+						// or 2 leaves these boxes unchanged.
+						if (unitLength == 0)           // [micro meter]
 						{
 							mppDTextBox.Text = string.Format("{0:E}", surfList.SelectRecSurf(i).mck1 * 1e6);
 						}
@@ -494,12 +494,12 @@ namespace FDTD_INTERFACE
 						{
 							mppDTextBox.Text = string.Format("{0:E}", surfList.SelectRecSurf(i).mck1 * 1e3);
 						}
-						else if (unitLength == 2)          // [micro meter]
+						else if (unitLength == 2)          // [m]
 						{
 							mppDTextBox.Text = string.Format("{0:E}", surfList.SelectRecSurf(i).mck1);
 						}
 
-						if (unitLength == 0)           // [m]
+						if (unitLength == 0)           // [micro meter]
 						{
 							mppPTextBox.Text = string.Format("{0:E}", surfList.SelectRecSurf(i).mck2 * 1e6);
 						}
@@ -507,12 +507,12 @@ namespace FDTD_INTERFACE
 						{
 							mppPTextBox.Text = string.Format("{0:E}", surfList.SelectRecSurf(i).mck2 * 1e3);
 						}
-						else if (unitLength == 2)          // [micro meter]
+						else if (unitLength == 2)          // [m]
 						{
 							mppPTextBox.Text = string.Format("{0:E}", surfList.SelectRecSurf(i).mck2);
 						}
 
-						if (unitLength == 0)           // [m]
+						if (unitLength == 0)           // [micro meter]
 						{
 							mppTTextBox.Text = string.Format("{0:E}", surfList.SelectRecSurf(i).mck3 * 1e6);
 						}
@@ -520,7 +520,7 @@ namespace FDTD_INTERFACE
 						{
 							mppTTextBox.Text = string.Format("{0:E}", surfList.SelectRecSurf(i).mck3 * 1e3);
 						}
-						else if (unitLength == 2)          // [micro meter]
+						else if (unitLength == 2)          // [m]
 						{
 							mppTTextBox.Text = string.Format("{0:E}", surfList.SelectRecSurf(i).mck3);
 						}
