@@ -193,22 +193,6 @@ namespace FDTD_INTERFACE
 								}
 							}
 							changingSelectedItems = false;
-
-							//reset colors
-							for(int i=0;i<matList.Count;i++)
-							{
-								for(int j=0;j<surfList.Count;j++)
-								{
-									System.Math.DivRem (i, 7, out countnum);
-									tmpcolor = colorTrans[countnum];
-									tmpcolorindex = countnum;
-									if(surfList.SelectRecSurf(j).matName == matList.SelectString(i))
-									{
-										surfList.SelectRecSurf(j).matColor = tmpcolor;
-										surfList.SelectRecSurf(j).matColorIndex = tmpcolorindex;
-									}
-								}
-							}
 						}//if(checkedCopy
 						else if(frm.checkedMoveRadioButton)
 						{
@@ -293,23 +277,23 @@ namespace FDTD_INTERFACE
 									}
 								}
 							}
+						}//if(checkedMove
 
-							//reset colors
-							for(int i=0;i<matList.Count;i++)
+						//reset colors
+						for(int i=0;i<matList.Count;i++)
+						{
+							for(int j=0;j<surfList.Count;j++)
 							{
-								for(int j=0;j<surfList.Count;j++)
+								System.Math.DivRem (i, 7, out countnum);
+								tmpcolor = colorTrans[countnum];
+								tmpcolorindex = countnum;
+								if(surfList.SelectRecSurf(j).matName == matList.SelectString(i))
 								{
-									System.Math.DivRem (i, 7, out countnum);
-									tmpcolor = colorTrans[countnum];
-									tmpcolorindex = countnum;
-									if(surfList.SelectRecSurf(j).matName == matList.SelectString(i))
-									{
-										surfList.SelectRecSurf(j).matColor = tmpcolor;
-										surfList.SelectRecSurf(j).matColorIndex = tmpcolorindex;
-									}
+									surfList.SelectRecSurf(j).matColor = tmpcolor;
+									surfList.SelectRecSurf(j).matColorIndex = tmpcolorindex;
 								}
 							}
-						}//if(checkedMove
+						}
 
 						reopenDXFDisp();
 					}
