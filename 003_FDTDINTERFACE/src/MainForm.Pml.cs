@@ -16,7 +16,6 @@ namespace FDTD_INTERFACE
             Vector3D xAxis = new Vector3D(1.0, 0.0, 0.0);
             Vector3D yAxis = new Vector3D(0.0, 1.0, 0.0);
             Vector3D zAxis = new Vector3D(0.0, 0.0, 1.0);
-            bool dispClosed = false;
             try
             {
                 // A layer count of 0 passes this check but adds nothing, so the only effect is
@@ -42,7 +41,6 @@ namespace FDTD_INTERFACE
                     // The display is closed while surfaces and grids change and is reopened at the
                     // end. An early exception reopens it in the catch clauses below.
                     this.closeDXFDisp();
-                    dispClosed = true;
                     this.statusLabel.Text = "Constructing PML";
                     this.progressBar.Minimum = 0;
                     this.progressBar.Maximum = this.SurfListListBox.SelectedIndices.Count;
@@ -337,18 +335,12 @@ namespace FDTD_INTERFACE
             }
             catch (NullReferenceException)
             {
-                if (dispClosed)
-                {
-                    this.reopenDXFDisp();
-                }
+                this.reopenDXFDisp();
                 MessageBox.Show("Processing PML failed (#27)", "Prcess PML Error");
             }
             catch (ArgumentOutOfRangeException)
             {
-                if (dispClosed)
-                {
-                    this.reopenDXFDisp();
-                }
+                this.reopenDXFDisp();
                 MessageBox.Show("Processing PML failed (#28)", "Process PML Error");
             }
         }
