@@ -1091,10 +1091,14 @@ namespace FDTD_INTERFACE{
 
 							if (IsAborting)
 							{
-								throw new OperationCanceledException();
+								fdcAborted = true;
+								this.statusLabel.Text = "Writing fdc file aborted";
 							}
-							this.statusLabel.Text = "Writing fdc file completed";
-							// The bar is reset to zero after a successful write.
+							else
+							{
+								this.statusLabel.Text = "Writing fdc file completed";
+							}
+							// The bar is reset to zero after the write.
 							this.progressBar.Value = 0;	//	/100なら0 % 
 							this.progressPercent.Text = "0 %";
 						}
@@ -1112,14 +1116,6 @@ namespace FDTD_INTERFACE{
 						catch (IOException)
 						{
 							MessageBox.Show("Writing fds file failed (#31)", "Write File Error");
-						}
-
-						catch (OperationCanceledException)
-						{
-							fdcAborted = true;
-							this.statusLabel.Text = "Writing fdc file aborted";
-							this.progressBar.Value = 0;
-							this.progressPercent.Text = "0 %";
 						}
 
 						catch (System.Exception)
