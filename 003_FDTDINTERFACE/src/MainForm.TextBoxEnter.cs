@@ -39,40 +39,39 @@ namespace FDTD_INTERFACE
 				// decimals.
 				if (prevUnitFreq == 1)
 				{
-					// double.Parse throws a FormatException on empty or non-numeric text. Because
-					// every field is parsed before it is written, a bad field stops the rest of
-					// the conversion partway through.
-					minFreqTextBox.Text = string.Format("{0:E}", double.Parse(minFreqTextBox.Text) / 1000d);
-					maxFreqTextBox.Text = string.Format("{0:E}", double.Parse(maxFreqTextBox.Text) / 1000d);
-					dbmFreqTextBox.Text = string.Format("{0:E}", double.Parse(dbmFreqTextBox.Text) / 1000d);
-					lossfactorFreqTextBox.Text = string.Format("{0:E}", double.Parse(lossfactorFreqTextBox.Text) / 1000d);
+					// An empty or non-numeric field is left as it is, and the rest are still
+					// converted.
+					minFreqTextBox.Text = scaleLengthText(minFreqTextBox.Text, 1e-3);
+					maxFreqTextBox.Text = scaleLengthText(maxFreqTextBox.Text, 1e-3);
+					dbmFreqTextBox.Text = scaleLengthText(dbmFreqTextBox.Text, 1e-3);
+					lossfactorFreqTextBox.Text = scaleLengthText(lossfactorFreqTextBox.Text, 1e-3);
 					// Signal type 2 carries two frequency fields and type 3 carries one. For any
 					// other type the source fields are left as they are.
 					if (signalType == 2)
 					{
-						sourceMulTextBox.Text = string.Format("{0:E}", double.Parse(sourceMulTextBox.Text) / 1000d);
-						sourceAtTextBox.Text = string.Format("{0:E}", double.Parse(sourceAtTextBox.Text) / 1000d);
+						sourceMulTextBox.Text = scaleLengthText(sourceMulTextBox.Text, 1e-3);
+						sourceAtTextBox.Text = scaleLengthText(sourceAtTextBox.Text, 1e-3);
 					}
 					if (signalType == 3)
 					{
-						sourceAtTextBox.Text = string.Format("{0:E}", double.Parse(sourceAtTextBox.Text) / 1000d);                         
+						sourceAtTextBox.Text = scaleLengthText(sourceAtTextBox.Text, 1e-3);                         
 					}
 
 				}
 				else if (prevUnitFreq == 3)
 				{
-					minFreqTextBox.Text = string.Format("{0:E}", double.Parse(minFreqTextBox.Text) * 1000d);
-					maxFreqTextBox.Text = string.Format("{0:E}", double.Parse(maxFreqTextBox.Text) * 1000d);
-					dbmFreqTextBox.Text = string.Format("{0:E}", double.Parse(dbmFreqTextBox.Text) * 1000d);
-					lossfactorFreqTextBox.Text = string.Format("{0:E}", double.Parse(lossfactorFreqTextBox.Text) * 1000d);
+					minFreqTextBox.Text = scaleLengthText(minFreqTextBox.Text, 1e+3);
+					maxFreqTextBox.Text = scaleLengthText(maxFreqTextBox.Text, 1e+3);
+					dbmFreqTextBox.Text = scaleLengthText(dbmFreqTextBox.Text, 1e+3);
+					lossfactorFreqTextBox.Text = scaleLengthText(lossfactorFreqTextBox.Text, 1e+3);
 					if (signalType == 2)
 					{
-						sourceMulTextBox.Text = string.Format("{0:E}", double.Parse(sourceMulTextBox.Text) * 1000d);
-						sourceAtTextBox.Text = string.Format("{0:E}", double.Parse(sourceAtTextBox.Text) * 1000d);
+						sourceMulTextBox.Text = scaleLengthText(sourceMulTextBox.Text, 1e+3);
+						sourceAtTextBox.Text = scaleLengthText(sourceAtTextBox.Text, 1e+3);
 					}
 					if (signalType == 3)
 					{
-						sourceAtTextBox.Text = string.Format("{0:E}", double.Parse(sourceAtTextBox.Text) * 1000d);                       
+						sourceAtTextBox.Text = scaleLengthText(sourceAtTextBox.Text, 1e+3);                       
 					}
 				}
 				// The labels are updated even when the unit did not change, so they always match
@@ -110,34 +109,34 @@ namespace FDTD_INTERFACE
 				// Going from Hz to MHz divides by 1e6, so 2.5E+006 Hz becomes 2.500000E+000 MHz.
 				if (prevUnitFreq == 1)
 				{
-					minFreqTextBox.Text = string.Format("{0:E}", double.Parse(minFreqTextBox.Text) / (1e+06));
-					maxFreqTextBox.Text = string.Format("{0:E}", double.Parse(maxFreqTextBox.Text) / (1e+06));
-					dbmFreqTextBox.Text = string.Format("{0:E}", double.Parse(dbmFreqTextBox.Text) / (1e+06));
-					lossfactorFreqTextBox.Text = string.Format("{0:E}", double.Parse(lossfactorFreqTextBox.Text) / (1e+06));
+					minFreqTextBox.Text = scaleLengthText(minFreqTextBox.Text, 1e-6);
+					maxFreqTextBox.Text = scaleLengthText(maxFreqTextBox.Text, 1e-6);
+					dbmFreqTextBox.Text = scaleLengthText(dbmFreqTextBox.Text, 1e-6);
+					lossfactorFreqTextBox.Text = scaleLengthText(lossfactorFreqTextBox.Text, 1e-6);
 					if (signalType == 2)
 					{
-						sourceMulTextBox.Text = string.Format("{0:E}", double.Parse(sourceMulTextBox.Text) / (1e+06));
-						sourceAtTextBox.Text = string.Format("{0:E}", double.Parse(sourceAtTextBox.Text) / (1e+06));
+						sourceMulTextBox.Text = scaleLengthText(sourceMulTextBox.Text, 1e-6);
+						sourceAtTextBox.Text = scaleLengthText(sourceAtTextBox.Text, 1e-6);
 					}
 					if (signalType == 3)
 					{
-						sourceAtTextBox.Text = string.Format("{0:E}", double.Parse(sourceAtTextBox.Text) / (1e+06));  
+						sourceAtTextBox.Text = scaleLengthText(sourceAtTextBox.Text, 1e-6);  
 					}
 				}
 				else if (prevUnitFreq == 2)
 				{
-					minFreqTextBox.Text = string.Format("{0:E}", double.Parse(minFreqTextBox.Text) / (1000d));
-					maxFreqTextBox.Text = string.Format("{0:E}", double.Parse(maxFreqTextBox.Text) / (1000d));
-					dbmFreqTextBox.Text = string.Format("{0:E}", double.Parse(dbmFreqTextBox.Text) / (1000d));
-					lossfactorFreqTextBox.Text = string.Format("{0:E}", double.Parse(lossfactorFreqTextBox.Text) / (1000d));
+					minFreqTextBox.Text = scaleLengthText(minFreqTextBox.Text, 1e-3);
+					maxFreqTextBox.Text = scaleLengthText(maxFreqTextBox.Text, 1e-3);
+					dbmFreqTextBox.Text = scaleLengthText(dbmFreqTextBox.Text, 1e-3);
+					lossfactorFreqTextBox.Text = scaleLengthText(lossfactorFreqTextBox.Text, 1e-3);
 					if (signalType == 2)
 					{
-						sourceMulTextBox.Text = string.Format("{0:E}", double.Parse(sourceMulTextBox.Text) / (1000d));
-						sourceAtTextBox.Text = string.Format("{0:E}", double.Parse(sourceAtTextBox.Text) / (1000d));
+						sourceMulTextBox.Text = scaleLengthText(sourceMulTextBox.Text, 1e-3);
+						sourceAtTextBox.Text = scaleLengthText(sourceAtTextBox.Text, 1e-3);
 					}
 					if (signalType == 3)
 					{
-						sourceAtTextBox.Text = string.Format("{0:E}", double.Parse(sourceAtTextBox.Text) / (1000d));       
+						sourceAtTextBox.Text = scaleLengthText(sourceAtTextBox.Text, 1e-3);       
 					}
 				}
 				minFreqUnitLabel.Text = "[MHz]";

@@ -481,37 +481,37 @@ namespace FDTD_INTERFACE
 				unitFreq = 1;
 				if (prevUnitFreq == 2)
 				{
-					minFreqTextBox.Text = String.Format("{0:E}", double.Parse(minFreqTextBox.Text) * 1000);
-					maxFreqTextBox.Text = String.Format("{0:E}", double.Parse(maxFreqTextBox.Text) * 1000);
-					dbmFreqTextBox.Text = String.Format("{0:E}", double.Parse(dbmFreqTextBox.Text) * 1000);
-					lossfactorFreqTextBox.Text = String.Format("{0:E}", double.Parse(lossfactorFreqTextBox.Text) * 1000);
+					minFreqTextBox.Text = scaleLengthText(minFreqTextBox.Text, 1e+3);
+					maxFreqTextBox.Text = scaleLengthText(maxFreqTextBox.Text, 1e+3);
+					dbmFreqTextBox.Text = scaleLengthText(dbmFreqTextBox.Text, 1e+3);
+					lossfactorFreqTextBox.Text = scaleLengthText(lossfactorFreqTextBox.Text, 1e+3);
 					// The source fields hold frequencies only for some signal types. For type 2,
 					// both the multiplier and the "at" field are rescaled. For type 3, only the
 					// "at" field is rescaled. For other types, both are left untouched.
 					if (signalType == 2)
 					{
-						sourceMulTextBox.Text = String.Format("{0:E}", double.Parse(sourceMulTextBox.Text) * 1000);
-						sourceAtTextBox.Text = String.Format("{0:E}", double.Parse(sourceAtTextBox.Text) * 1000);
+						sourceMulTextBox.Text = scaleLengthText(sourceMulTextBox.Text, 1e+3);
+						sourceAtTextBox.Text = scaleLengthText(sourceAtTextBox.Text, 1e+3);
 					}
 					if (signalType == 3)
 					{
-						sourceAtTextBox.Text = String.Format("{0:E}", double.Parse(sourceAtTextBox.Text) * 1000);
+						sourceAtTextBox.Text = scaleLengthText(sourceAtTextBox.Text, 1e+3);
 					}
 				}
 				else if (prevUnitFreq == 3)
 				{
-					minFreqTextBox.Text = String.Format("{0:E}", double.Parse(minFreqTextBox.Text) * 1000000);
-					maxFreqTextBox.Text = String.Format("{0:E}", double.Parse(maxFreqTextBox.Text) * 1000000);
-					dbmFreqTextBox.Text = String.Format("{0:E}", double.Parse(dbmFreqTextBox.Text) * 1000000);
-					lossfactorFreqTextBox.Text = String.Format("{0:E}", double.Parse(lossfactorFreqTextBox.Text) * 1000000);
+					minFreqTextBox.Text = scaleLengthText(minFreqTextBox.Text, 1e+6);
+					maxFreqTextBox.Text = scaleLengthText(maxFreqTextBox.Text, 1e+6);
+					dbmFreqTextBox.Text = scaleLengthText(dbmFreqTextBox.Text, 1e+6);
+					lossfactorFreqTextBox.Text = scaleLengthText(lossfactorFreqTextBox.Text, 1e+6);
 					if (signalType == 2)
 					{
-						sourceMulTextBox.Text = String.Format("{0:E}", double.Parse(sourceMulTextBox.Text) * 1000000);
-						sourceAtTextBox.Text = String.Format("{0:E}", double.Parse(sourceAtTextBox.Text) * 1000000);
+						sourceMulTextBox.Text = scaleLengthText(sourceMulTextBox.Text, 1e+6);
+						sourceAtTextBox.Text = scaleLengthText(sourceAtTextBox.Text, 1e+6);
 					}
 					if (signalType == 3)
 					{
-						sourceAtTextBox.Text = String.Format("{0:E}", double.Parse(sourceAtTextBox.Text) * 1000000);	
+						sourceAtTextBox.Text = scaleLengthText(sourceAtTextBox.Text, 1e+6);	
 					}
 				}
 				minFreqUnitLabel.Text = "[Hz]";

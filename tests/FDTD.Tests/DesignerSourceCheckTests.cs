@@ -107,7 +107,8 @@ namespace FDTD.Tests
         }
 
         // Units: switching length, time and frequency away and back gives the same values, and
-        // the model's own values (in m, s, Hz) never change; an empty length box stays empty.
+        // the model's own values (in m, s, Hz) never change; an empty length or frequency box stays
+        // empty and the boxes after it are still converted.
         [Fact]
         public void Units_SwitchAndBack_RestoresValues()
         {
@@ -120,6 +121,7 @@ namespace FDTD.Tests
                     Model(f);
                     Type(f, "sourceXTextBox", "5");
                     Type(f, "receiveXTextBox", "");
+                    Type(f, "dbmFreqTextBox", "");
                     Type(f, "sourceMulTextBox", "1"); Type(f, "sourceAtTextBox", "2000");
                     Fire(f, "sineButton_Click");
                     Func<string[]> read = () => new[] { Text(f, "sourceXTextBox"), Text(f, "dxMaxLabel"), Text(f, "dtTextBox"), Text(f, "dtRefLabel"),
@@ -132,9 +134,10 @@ namespace FDTD.Tests
                     Get<RadioButton>(f, "lengthMicromRadioButton").Checked = true;
                     Get<RadioButton>(f, "lengthMmRadioButton").Checked = true;
                     Get<RadioButton>(f, "timeMsRadioButton").Checked = true;
+                    Get<RadioButton>(f, "freqMHzRadioButton").Checked = true;
                     Get<RadioButton>(f, "freqHzRadioButton").Checked = true;
                     back = read();
-                    empty = Text(f, "receiveXTextBox");
+                    empty = Text(f, "receiveXTextBox") + Text(f, "dbmFreqTextBox");
                 }
             });
             Assert.Equal(new[] { "5.000000E-003", "1.000000E-003", "1.000000E-001", "1.924501E-001", "2.000000E+000", "4.000000E+000" }, away.Take(6));
