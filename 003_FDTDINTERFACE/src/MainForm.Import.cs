@@ -66,6 +66,9 @@ namespace FDTD_INTERFACE
                                     statusInitialize();
                                     string sname = null;
                                     int surfMatList_index = 0, intcolor = 0;
+                                    // The faces of each inserted block as the block defines them,
+                                    // so that a block inserted again is placed as a copy.
+                                    Dictionary<string, List<RecSurf>> blockFaces = new Dictionary<string, List<RecSurf>>();
                                     #region dxfファイル読み込み
                                     // Both start empty so the first pass falls to the skip branch
                                     // and reads the first pair.
@@ -405,8 +408,32 @@ namespace FDTD_INTERFACE
                                                 }
                                                 #endregion
                                             }
+                                            // The first insert of a block moves its faces; a later one
+                                            // adds copies of them as defined and moves only those.
+                                            int firstMoved = 0;
+                                            List<RecSurf> faces;
+                                            if (blockFaces.TryGetValue(tmpmatname, out faces))
+                                            {
+                                                firstMoved = surfList.Count;
+                                                foreach (RecSurf face in faces)
+                                                {
+                                                    surfList.AddAbsRecSurfList(copyFace(face));
+                                                }
+                                            }
+                                            else
+                                            {
+                                                faces = new List<RecSurf>();
+                                                for (int i = 0; i < surfList.Count; i++)
+                                                {
+                                                    if (surfList.SelectRecSurf(i).matName == tmpmatname)
+                                                    {
+                                                        faces.Add(copyFace(surfList.SelectRecSurf(i)));
+                                                    }
+                                                }
+                                                blockFaces.Add(tmpmatname, faces);
+                                            }
                                             //同じマテリアルのもの全部にoffsetをかける
-                                            for (int i = 0; i < surfList.Count; i++)
+                                            for (int i = firstMoved; i < surfList.Count; i++)
                                             {
                                                 if (surfList.SelectRecSurf(i).matName == tmpmatname)
                                                 {
@@ -1612,6 +1639,14 @@ namespace FDTD_INTERFACE
                     }
                 }
             }
+        }
+
+        // A face with the same corners, colour and name, on points of its own.
+        private static RecSurf copyFace(RecSurf face)
+        {
+            return new RecSurf(new Point3D(face.pt0.x, face.pt0.y, face.pt0.z), new Point3D(face.pt1.x, face.pt1.y, face.pt1.z),
+                new Point3D(face.pt2.x, face.pt2.y, face.pt2.z), new Point3D(face.pt3.x, face.pt3.y, face.pt3.z),
+                face.matColor, face.matColorIndex, face.matName);
         }
     }
 }

@@ -26,14 +26,7 @@ namespace FDTD_INTERFACE
 							try 
 							{
 								writeData(stream, writer);
-							}
-							finally
-							{
-								// Closing the writer here also closes the stream before the title
-								// is updated; the using blocks then dispose both again, which is
-								// harmless.
-								if( writer != null )
-									writer.Close();
+								// Only a complete write makes the file current.
 								currentFileName = saveFileDialog1.FileName;
 								// The title name is taken between the last directory separator and the last
 								// dot, so "C:\\dir\\proj.fdi" gives "proj". A name with no dot
@@ -44,6 +37,13 @@ namespace FDTD_INTERFACE
 								delim = currentFileName.LastIndexOf(Path.DirectorySeparatorChar);
 								currentFileNameTrim = currentFileNameTrim.Substring(delim+1, currentFileNameTrim.Length - delim - 1);
 								this.Text = "VA-FDTD INTERFACE - "+currentFileNameTrim;
+							}
+							finally
+							{
+								// The using blocks dispose the writer and stream again, which is
+								// harmless.
+								if( writer != null )
+									writer.Close();
 							}	
 						}
 					}
@@ -51,6 +51,12 @@ namespace FDTD_INTERFACE
 				catch(IOException )
 				{
 					MessageBox.Show("Indicated file is busy (#12)","File Read Error");
+				}
+				catch(FormatException )
+				{
+					// A box that holds no number stops the write; the part written is deleted.
+					File.Delete(saveFileDialog1.FileName);
+					MessageBox.Show("Writing fdi file failed (#19)","Write File Error");
 				}
 			}
 		}
@@ -82,6 +88,11 @@ namespace FDTD_INTERFACE
 			catch(IOException )
 			{
 				MessageBox.Show("Indicated file is busy (#13)","File Read Error");
+			}
+			catch(FormatException )
+			{
+				File.Delete(currentFileName);
+				MessageBox.Show("Writing fdi file failed (#20)","Write File Error");
 			}
 		}
 		private void writeData(FileStream fileStream, BinaryWriter writer)
@@ -196,8 +207,7 @@ namespace FDTD_INTERFACE
 			writer.Write( GAdBRadioButton.Checked);
 			writer.Write( GACombiRadioButton.Checked);
 			// Double.Parse uses the current culture and throws FormatException on empty or
-			// malformed text; the stream has then already been truncated by FileMode.Create,
-			// leaving a partial file on disk.
+			// malformed text; the save commands then report it and delete the partial file.
 			writer.Write( Double.Parse(m1GATextBox.Text));
 			writer.Write( Double.Parse(m2GATextBox.Text));
 			writer.Write( Double.Parse(m3GATextBox.Text));
@@ -395,8 +405,8 @@ namespace FDTD_INTERFACE
 			{
 				try
 				{
-					// The DirectX display is closed before reading and reopened afterwards; an
-					// IOException skips the reopen.
+					// The DirectX display is closed before reading and reopened afterwards, also
+					// after an IOException.
 					closeDXFDisp();
 					readVersion(openFileDialog2.FileName);
 					reopenDXFDisp();
@@ -404,6 +414,7 @@ namespace FDTD_INTERFACE
 				catch(IOException )
 				{
 					MessageBox.Show("Indicated file is busy (#18)","File Read Error");
+					reopenDXFDisp();
 				}
 			}
 		}
@@ -425,9 +436,7 @@ namespace FDTD_INTERFACE
 
 						string ver = reader.ReadString();
 						// The two older versions share readData10100 and only warn the user about
-						// settings to recheck. An unknown version string reads nothing further,
-						// yet the file is still taken as the current file and the title is
-						// updated.
+						// settings to recheck. An unknown version string is a format error.
 						if(ver == "fdi Ver. 1.00.00")
 						{
 							MessageBox.Show("This fdi file conforms to the old version (1.00.00). Please check the PMLs, especially their reduction settings.", "Alert");
@@ -441,6 +450,10 @@ namespace FDTD_INTERFACE
 						else if(ver == "fdi Ver. 1.01.01")
 						{
 							readData10101(stream, reader);
+						}
+						else
+						{
+							throw new FormatException();
 						}
 
 						changingSelectedItems = false;

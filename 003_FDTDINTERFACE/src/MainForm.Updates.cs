@@ -299,6 +299,9 @@ namespace FDTD_INTERFACE
 
 			currentFileName = "";
 			currentFileNameTrim = "";
+			// With no current file there is nothing for Save Current to write to.
+			saveCurrentMenu.Enabled = false;
+			saveCurrentButton.Enabled = false;
 			
 			//各フラグ
 			IsCalculating = false;

@@ -107,6 +107,30 @@ namespace FDTD.Tests
             Directory.Delete(Path.GetDirectoryName(path), true);
         }
 
+        // A block inserted twice is placed once at each insert's offset, as a copy of the faces it defines.
+        [Fact]
+        public void Import_DxfBlockInsertedTwice_PlacesItAtEachOffset()
+        {
+            string path = WriteBox(".dxf"), vertex = "0\nVERTEX\n", insert = "0\nINSERT\n100\nAcDbBlockReference\n2\nSteel\n";
+            File.WriteAllText(path, "100\nAcDbBlockBegin\n2\nSteel\n0\nPOLYLINE\n70\n64\n"
+                + string.Concat(new[] { "0 0", "1 0", "1 1", "0 1" }.Select(p => vertex + "10\n" + p.Split(' ')[0] + "\n20\n" + p.Split(' ')[1] + "\n30\n0\n70\n192\n"))
+                + vertex + "70\n128\n71\n1\n72\n2\n73\n3\n74\n4\n0\nSEQEND\n8\n0\n100\nAcDbBlockEnd\n"
+                + insert + "10\n5\n20\n0\n30\n0\n" + insert + "10\n0\n20\n7\n30\n0\n0\nEOF\n");
+            Sta.Run(() =>
+            {
+                using (var f = new MainForm())
+                {
+                    f.Show();
+                    Get<RadioButton>(f, "lengthMRadioButton").Checked = true;
+                    Import(f, path, "0", false);
+                    var surfs = Get<RecSurfList>(f, "surfList").recSurfList;
+                    Assert.Equal(new[] { "5 0 Steel", "0 7 Steel" }, surfs.Select(s => s.minX + " " + s.minY + " " + s.matName));
+                    Assert.Equal(2, Get<ListBox>(f, "SurfListListBox").Items.Count);
+                }
+            });
+            Directory.Delete(Path.GetDirectoryName(path), true);
+        }
+
         // What the lists and title show and the model values behind the boxes, for comparing two forms.
         static string Shown(MainForm f) => string.Join("\n", new[] { "SurfListListBox", "MatListListBox" }.SelectMany(n => Get<ListBox>(f, n).Items.Cast<object>())
             .Concat(Get<ComboBox>(f, "receiveComboBox").Items.Cast<object>())
@@ -167,6 +191,101 @@ namespace FDTD.Tests
                 Assert.Equal(saved, File.ReadAllBytes(fdi));
             });
             Directory.Delete(Path.GetDirectoryName(fdi), true);
+        }
+
+        // A save that meets an empty box is reported and leaves no file, and the model's name stays as it was.
+        [Fact]
+        public void Save_WithAnEmptyBox_ReportsAndKeepsNoFile()
+        {
+            string dir = TempDir("fdtd-files-"), model = Path.Combine(dir, "model.fdi"), other = Path.Combine(dir, "other.fdi");
+            int reported = 0;
+            Sta.Run(() =>
+            {
+                using (var f = new MainForm())
+                {
+                    f.Show();
+                    Dialogs.AnswerFile(model);
+                    Fire(f, "saveMenu_Click");
+                    Type(f, "m1GATextBox", "");
+                    Dialogs.AnswerMessage("Write File Error", DialogResult.OK);
+                    Fire(f, "saveCurrentMenu_Click");
+                    Dialogs.Answer(d => d.Text == "Write File Error", d => { reported++; d.DialogResult = DialogResult.OK; });
+                    Dialogs.AnswerFile(other);
+                    Fire(f, "saveMenu_Click");
+                    Assert.EndsWith(" - model", f.Text);
+                }
+            });
+            Assert.Equal(1, reported);
+            Assert.False(File.Exists(other));
+            Assert.False(File.Exists(model));
+            Directory.Delete(dir, true);
+        }
+
+        // A file of no known version is reported, and neither becomes the current file nor can be saved over.
+        [Fact]
+        public void Open_UnknownVersion_ReportsAndLeavesNothingToSaveOver()
+        {
+            string dir = TempDir("fdtd-files-"), model = Path.Combine(dir, "model.fdi"), odd = Path.Combine(dir, "odd.fdi");
+            using (var w = new BinaryWriter(File.Create(odd))) { w.Write("fdi Ver. 9.99.99"); w.Write(new byte[64]); }
+            bool reported = false;
+            Sta.Run(() =>
+            {
+                using (var f = new MainForm())
+                {
+                    f.Show();
+                    Dialogs.AnswerFile(model);
+                    Fire(f, "saveMenu_Click");
+                    Dialogs.Answer(d => d.Text == "File Read Error", d => { reported = true; d.DialogResult = DialogResult.OK; });
+                    Dialogs.AnswerFile(odd);
+                    Fire(f, "openMenu_Click");
+                    Assert.DoesNotContain("odd", f.Text);
+                    Assert.False(Get<ToolStripMenuItem>(f, "saveCurrentMenu").Enabled);
+                }
+            });
+            Assert.True(reported);
+            Directory.Delete(dir, true);
+        }
+
+        // A model file that is locked is reported, and the 3D view that the open closed comes back.
+        [Fact]
+        public void Open_LockedFile_ReportsAndReopensTheViewer()
+        {
+            string dir = TempDir("fdtd-files-"), fdi = Path.Combine(dir, "model.fdi");
+            bool reported = false, reopened = false;
+            Sta.Run(() =>
+            {
+                using (var f = new MainForm())
+                using (File.Open(fdi, FileMode.Create, FileAccess.ReadWrite, FileShare.None))
+                {
+                    f.Show();
+                    Form first = null;
+                    Timer open = new Timer { Interval = 100 }, close = new Timer { Interval = 100 };
+                    open.Tick += (o, e) =>
+                    {
+                        first = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Text == "Viewer");
+                        if (first == null) return;
+                        open.Dispose();
+                        close.Start();   // a timer does not tick again while its own tick runs
+                        Dialogs.Answer(d => d.Text == "File Read Error", d => { reported = true; d.DialogResult = DialogResult.OK; });
+                        Dialogs.AnswerFile(fdi);
+                        Fire(f, "openMenu_Click");
+                    };
+                    close.Tick += (o, e) =>
+                    {
+                        Form again = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Text == "Viewer" && x != first);
+                        if (again == null) return;
+                        reopened = true;
+                        close.Dispose();
+                        again.Close();
+                    };
+                    open.Start();
+                    Fire(f, "dispButton_Click");
+                    close.Dispose();
+                }
+            });
+            Assert.True(reported);
+            Assert.True(reopened);
+            Directory.Delete(dir, true);
         }
     }
 }
