@@ -111,7 +111,7 @@ namespace FDTD.Tests
         [Fact]
         public void Import_DxfBlockInsertedTwice_PlacesItAtEachOffset()
         {
-            string path = WriteBox(".dxf"), vertex = "0\nVERTEX\n", insert = "0\nINSERT\n100\nAcDbBlockReference\n2\nSteel\n";
+            string path = Path.Combine(TempDir("fdtd-files-"), "block.dxf"), vertex = "0\nVERTEX\n", insert = "0\nINSERT\n100\nAcDbBlockReference\n2\nSteel\n";
             File.WriteAllText(path, "100\nAcDbBlockBegin\n2\nSteel\n0\nPOLYLINE\n70\n64\n"
                 + string.Concat(new[] { "0 0", "1 0", "1 1", "0 1" }.Select(p => vertex + "10\n" + p.Split(' ')[0] + "\n20\n" + p.Split(' ')[1] + "\n30\n0\n70\n192\n"))
                 + vertex + "70\n128\n71\n1\n72\n2\n73\n3\n74\n4\n0\nSEQEND\n8\n0\n100\nAcDbBlockEnd\n"
